@@ -4,7 +4,7 @@ using System.Data;
 
 using MDGenSubs;
 
-namespace RenlaNo
+namespace ChartItDB
 {
 	public class clsCIDB
 	{

@@ -1,11 +1,9 @@
 using System;
+using ChartItDB;
 using System.Windows.Forms;
 using System.Drawing;
 using Microsoft.VisualBasic;
 
-using MDGenSubordinate;
-using MDGen;
-using MDAccessInternet;
 using MDA;
 
 namespace MDAccess

@@ -7,6 +7,7 @@ namespace MDAccess
     using System.IO;
     using System.Windows.Forms;
     using MDA;
+    using ChartItDB;
 
     public partial class BasePlot 
     {

@@ -2,15 +2,7 @@
 using System;
 using System.Windows.Forms;
 using MDGenSubs;
-using static MDAccess.MDIniFile;
 using static MDGenSubs.GSubs;
-using static MDAccess.Sys;
-using static MDAccess.Graph;
-using static MDAccess.Printxt;
-using static MDAccess.MDData;
-using MDAccess.Properties;
-using static MDAccess.Atod;
-using MDGraphX;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -3,19 +3,10 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using MDGenSubsLib;
-using MDGenSubsLib.MD;
-using MDGenSubsLib.MD.MDTypes;
-using MDGenSubsLib.FF;
-using MDGenSubsLib.FF.FFTypes;
-using MDGenSubsLib.Time;
 using MDAccess;
 using ChartItDB;
-using ChartItDB.NavDB;
-using ChartItDB.InfoEntryDB;
 using MDA;
 using ET;
-using OpenFileDialogX;
 //
 namespace MDAccess
 {

@@ -1,7 +1,5 @@
 using System;
-using PDFHandling;
 using ChartItDB;
-using ChartItExpressionEvaluator;
 using System.Drawing.Drawing2D;
 using System.Drawing;
 

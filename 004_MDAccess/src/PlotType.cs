@@ -3,7 +3,6 @@ namespace MDAccess {
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using GenLib;
 
 	//********************************************7*******************************^******
 	/// <summary>

@@ -1,9 +1,7 @@
 using System.Data.OleDb;
-using PDFHandling;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using ChartItDB;
-using ChartItExpressionEvaluator;
 using System.Drawing.Drawing2D;
 using System.Drawing;
 

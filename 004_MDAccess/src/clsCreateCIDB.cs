@@ -2,10 +2,8 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Collections;
-using MDChartSubsNamespace;
 using MDGenSubs;
 using ChartItDB;
-using ExcelSaveFileNameSpace;
 
 namespace MDAccess
 {

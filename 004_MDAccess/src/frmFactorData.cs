@@ -1,6 +1,5 @@
 namespace MDAccess
 {
-    using ChartIt;
     using MDA;
     using MDGenSubs;
     using System;

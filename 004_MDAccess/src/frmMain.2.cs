@@ -1,4 +1,5 @@
 using System;
+using ChartItDB;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ChartItCode;
 using System.Collections.Generic; //for generic lists
 using System.Drawing.Printing; //needed for PageSettings and PrinterSettings
 

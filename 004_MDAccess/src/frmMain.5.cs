@@ -9,7 +9,6 @@ using MDA;
 using ET;
 using MDA_Creator;
 using ET_Creator;
-using MDGScs;
 
 namespace MDAccess
 {

@@ -1,4 +1,5 @@
 using System;
+using ChartItDB;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
@@ -7,7 +8,6 @@ using System.Data.SqlClient;
 using Microsoft.VisualBasic;
 using MDGenSubs;
 using MDA;
-using ChartItSS.ETCB;
 using MDA_Creator;
 using ET_Creator;
 using Microsoft.Win32;

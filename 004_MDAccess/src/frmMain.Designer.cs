@@ -23,7 +23,6 @@ namespace MDAccess
 		#region Form Setup
 
 		//Required by the Windows Form Designer
-		private System.ComponentModel.IContainer components;
 	
 		internal System.Windows.Forms.ImageList ImageList1;
 

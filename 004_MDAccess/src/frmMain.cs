@@ -61,9 +61,6 @@ public partial class frmMain : Form
 	public const int MaxChanges = 20;
 	public const int NumBasePlotMenuItems = 10;
 	public const int NumCIDBSelectionControls = 20;
-	public static int MaxMarkTypes;
-	public static int MaxLineTypes;
-	public static int MaxFillTypes;
 
 
 //======================================================================================
@@ -84,7 +81,7 @@ public partial class frmMain : Form
 
 	/// <summary>
 	/// MaxMarkTypes is static and is read here during field initialization, so this array takes
-	/// whatever value the field holds at that moment; with the default of zero it starts out empty.
+	/// whatever value the field holds at that moment (set in frmMain.6.cs).
 	/// </summary>
 	public string[] MarkText = new string[MaxMarkTypes];
 

@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.IO;
 using MDAccess;
 using MDGenSubs;
-using MDGraphicSubs;
 
 namespace MDAccess
 {

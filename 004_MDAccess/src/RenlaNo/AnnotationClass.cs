@@ -1,9 +1,9 @@
-using MDGraphX;
+using MDAccess;
 
 using System.Drawing;
 using System.IO;
 
-namespace RenlaNo
+namespace ChartItDB
 {
 	public class AnnotationClass
 	{

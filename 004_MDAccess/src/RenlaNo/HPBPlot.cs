@@ -1,6 +1,6 @@
 using Microsoft.VisualBasic;
 using System.Drawing;
-using ChartItDB;
+using MDAccess;
 using MDGenSubs;
 using System.Windows.Forms;
 using MDA;
@@ -9,7 +9,7 @@ using System.Drawing.Printing;
 using System.Data.SqlClient;
 using System.Drawing.Drawing2D;
 
-namespace RenlaNo
+namespace ChartItDB
 {
 	public class HPBPlot: HSBPlot
 	{

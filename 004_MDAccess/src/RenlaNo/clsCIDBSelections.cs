@@ -1,6 +1,6 @@
 using System.Collections;
 
-namespace RenlaNo
+namespace ChartItDB
 {
     public class clsCIDBSelections
     {
