@@ -722,7 +722,7 @@ namespace MDAccess  //CHECKED MAP - 07/28/09
             {
                 InitGlobals();
                 // Only a launch with ICommandLine 0 shows the splash and waits for a second tick.
-                // Otherwise the timer stops here, so InitMenu is not reached from this branch.
+                // Otherwise the timer stops here and InitMenu runs at once.
                 if (ICommandLine == 0)
                 {
                     fSplash = new frmSplash(this);
@@ -736,6 +736,7 @@ namespace MDAccess  //CHECKED MAP - 07/28/09
                 else
                 {
                     timer1.Enabled = false;
+                    InitMenu();
                 }
             }
             else
