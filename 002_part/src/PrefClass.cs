@@ -47,9 +47,9 @@ public class PrefClass
 	{
 		string PrefDir;
 		// The preferences folder sits at the root of the program's drive, e.g. a program in
-		// C:\Apps\MDA uses C:\MDAccess. If it cannot be created, the path is still used and
-		// writing later fails.
-		PrefDir = Path.GetPathRoot(Application.StartupPath) + "MDAccess";
+		// C:\Apps\MDA uses C:\MDAccess; on Linux, whose root "/" a user cannot write, in the home
+		// folder. If it cannot be created, the path is still used and writing later fails.
+		PrefDir = (Path.DirectorySeparatorChar == '/' ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/" : Path.GetPathRoot(Application.StartupPath)) + "MDAccess";
 		CreateFolder(ref PrefDir, PrefDir);
 		PreferencesFile = PrefDir + "\\MDAPreferences.txt";
 

@@ -5,7 +5,7 @@ using System.Drawing;
 
 namespace MDAccess
 {
-  public class MDAGSubs
+  public static class MDAGSubs
   {
     
     #region "Generic VB6 Functions"
@@ -94,7 +94,7 @@ namespace MDAccess
       return false;
     }
 
-    public static string AddBackSlash(string tmp)
+    public static string AddBackSlash(this string tmp)
     {
       if (!tmp.EndsWith(@"\"))
       {
@@ -103,7 +103,7 @@ namespace MDAccess
       return tmp;
     }
     
-    public static string ChkAddDir(string strFile, string strDir)
+    public static string ChkAddDir(this string strFile, string strDir)
     {
       // A name with any backslash is treated as already holding a folder and is returned
       // unchanged.
@@ -112,6 +112,13 @@ namespace MDAccess
         strFile = AddBackSlash(strDir) + strFile;
       }
       return strFile;
+    }
+
+    // "True"/"False" as bool.ToString writes them; a number counts as true when it is not 0.
+    public static bool ValBool(this string s)
+    {
+      bool b;
+      return bool.TryParse(s.Trim(), out b) ? b : ValDbl(s) != 0;
     }
 
 
