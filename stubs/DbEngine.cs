@@ -5,9 +5,12 @@
 // its own path, and a SQL Server database the file <server>/<database>.db under ServerFolder
 // (the MDACCESS_SQLSERVER_DIR environment variable, else a folder under the temp folder; never a
 // network address). SQLite takes the [bracketed] names that Access and SQL Server SQL use; this
-// class adds what it lacks of the SQL the program sends: "Select top N ..." and IsNull(a, b).
+// class adds what it lacks of the SQL the program sends: "Select top N ...", IsNull(a, b) (as
+// SQLite's IfNull), and the date text of Access Format$(d, 'yyyy/MM/dd') and SQL Server
+// Convert(varchar, d, 111).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Data.Common;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -57,7 +60,7 @@ namespace DbStandIn
             }
             if (!bFunctionsRegistered)
             {
-                SqliteFunction.RegisterFunction(typeof(IsNullFunction));
+                SqliteFunction.RegisterFunction(typeof(FormatFunction));
                 bFunctionsRegistered = true;
             }
             var cn = new SqliteConnection("Data Source=" + f + ";Version=3");
@@ -95,8 +98,13 @@ namespace DbStandIn
 
         static readonly Regex rxTop = new Regex(@"^\s*select\s+(distinct\s+)?top\s+(\d+)\s+", RegexOptions.IgnoreCase);
 
+        static readonly Regex rxIsNull = new Regex(@"\bIsNull\s*\(", RegexOptions.IgnoreCase);
+
+        static readonly Regex rxConvert = new Regex(@"Convert\(\s*varchar\s*,\s*([^,()]+),\s*111\s*\)", RegexOptions.IgnoreCase);
+
         static string Translate(string sql)
         {
+            sql = rxConvert.Replace(rxIsNull.Replace(sql, "IfNull("), "Format$($1,'yyyy/MM/dd')");
             Match m = rxTop.Match(sql);
             if (!m.Success) return sql;
             return "Select " + m.Groups[1].Value + sql.Substring(m.Length).TrimEnd().TrimEnd(';') + " LIMIT " + m.Groups[2].Value;
@@ -109,12 +117,15 @@ namespace DbStandIn
             return s.Replace('\\', '_').Replace('/', '_');
         }
 
-        [SqliteFunction(Name = "IsNull", Arguments = 2, FuncType = FunctionType.Scalar)]
-        class IsNullFunction : SqliteFunction
+        [SqliteFunction(Name = "Format$", Arguments = 2, FuncType = FunctionType.Scalar)]
+        class FormatFunction : SqliteFunction
         {
             public override object Invoke(object[] args)
             {
-                return args[0] == null || args[0] is DBNull ? args[1] : args[0];
+                DateTime d;
+                if (args[0] == null || args[0] is DBNull) return args[0];
+                if (!DateTime.TryParse(args[0].ToString(), CultureInfo.InvariantCulture, DateTimeStyles.None, out d)) return args[0];
+                return d.ToString(args[1].ToString(), CultureInfo.InvariantCulture);
             }
         }
     }

@@ -795,7 +795,8 @@ namespace MDAccess
             else
             {
                 strPages = GSubs.AddBraket(strPages);
-                GetFldValues(strPages, ref sWhr, ref CIS.strTableOrView);
+                string strTab = GSubs.AddBraket(CIS.strTableOrView);
+                GetFldValues(strPages, ref sWhr, ref strTab);
                 foreach (DataRow rw in DT2.Rows)
                 {
                     Pages.Add(rw[0].ToString());
