@@ -513,6 +513,7 @@ namespace MDAccess
                         // ---
                         case 39:  // 'outline color
                             PS.OutlineColor = Color.FromArgb(ValInt(sParan));
+                            PS.OutlinePen.Color = PS.OutlineColor;
                             break;
 
                         // ---

@@ -527,7 +527,7 @@ namespace MDAccess
 				file.WriteLine(fMain.strKW[(int)KeyWKey.TTCTab] + PS.ITTCDim.ToString());
 				file.WriteLine(PS.bTTCDimLeading.ToString());
 				for (i = 1; i <= Nse(PS.ITTCDim); i++)
-					file.WriteLine(PS.strTTCDim[MD.IseDBP(i, PS.IDataFactorDim)]);
+					file.WriteLine(PS.strTTCDim[MD.IseDBP(i, PS.ITTCDim)]);
 				}
 
 			if (PM.IPTy == PlotTypeCode.Tabular)

@@ -82,8 +82,8 @@ namespace MDAccess {
 		public System.Drawing.Color PlotPieceShadeToColor = System.Drawing.Color.DarkGray;
 		public System.Drawing.Color OutlineColor = System.Drawing.Color.Black;
 		/// <summary>
-		/// This pen is a separate object from OutlineColor. Changing the color field does not
-		/// recolor the pen.
+		/// This pen is a separate object from OutlineColor; whoever sets the colour sets the pen's
+		/// colour too.
 		/// </summary>
 		public System.Drawing.Pen OutlinePen = new System.Drawing.Pen(System.Drawing.Color.Black);
 		public int ILineThickness = 1;                        // Line thickness multipler
