@@ -5,9 +5,8 @@ namespace MDAccess
     using System.Windows.Forms;
 
     /// <summary>
-    /// Sorting of plot groups and plot pieces. ISortGroups and ISortPieces are 0 for no sort, 1
-    /// ascending and 2 descending (the order of the combo items), passed on as the sort direction
-    /// to the GSubs sorts. ISortByTitle adds 1 when pieces and 2 when groups sort by title rather
+    /// Sorting of plot groups and plot pieces. ISortGroups and ISortPieces are 0 for no sort, 2
+    /// ascending and 3 descending, passed on as the sort direction (IAscDec of SortDimbyValue). ISortByTitle adds 1 when pieces and 2 when groups sort by title rather
     /// than by value.
     /// </summary>
     public class frmSort : Form
@@ -32,8 +31,8 @@ namespace MDAccess
             this.PS = this.fMain.CP.PS;
             this.gbGroups.Text = "Plot Groups: " + this.PS.MD.DimTit[this.PS.IAxisDim[2]];
             this.gbPieces.Text = "Plot Pieces: " + this.PS.MD.DimTit[this.PS.IAxisDim[1]];
-            this.cmbSortGroups.SelectedIndex = this.PS.ISortGroups;
-            this.cmbSortPieces.SelectedIndex = this.PS.ISortPieces;
+            this.cmbSortGroups.SelectedIndex = this.PS.ISortGroups <= 1 ? this.PS.ISortGroups : this.PS.ISortGroups - 1;
+            this.cmbSortPieces.SelectedIndex = this.PS.ISortPieces <= 1 ? this.PS.ISortPieces : this.PS.ISortPieces - 1;
             this.chkGroupsByTitle.Checked = this.PS.ISortByTitle == 2 || this.PS.ISortByTitle == 3;
             this.chkPiecesByTitle.Checked = this.PS.ISortByTitle == 1 || this.PS.ISortByTitle == 3;
             this.chkPiecesOnGroup1.Checked = this.PS.ISortPiecesOnGroup1 == 1;
@@ -42,8 +41,8 @@ namespace MDAccess
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            this.PS.ISortGroups = this.cmbSortGroups.SelectedIndex;
-            this.PS.ISortPieces = this.cmbSortPieces.SelectedIndex;
+            this.PS.ISortGroups = this.cmbSortGroups.SelectedIndex == 0 ? 0 : this.cmbSortGroups.SelectedIndex + 1;
+            this.PS.ISortPieces = this.cmbSortPieces.SelectedIndex == 0 ? 0 : this.cmbSortPieces.SelectedIndex + 1;
             this.PS.ISortByTitle = (this.chkPiecesByTitle.Checked ? 1 : 0) + (this.chkGroupsByTitle.Checked ? 2 : 0);
             this.PS.ISortPiecesOnGroup1 = this.chkPiecesOnGroup1.Checked ? 1 : 0;
             this.PS.IChgSelOrder = this.chkChgSelOrder.Checked ? 1 : 0;
