@@ -2241,7 +2241,8 @@ namespace ET
 		{
 			if (Selat.ISepNodesLeaves != 0)
 			{
-				if (e.Node.IsSelected)
+				// Mono collapses the nodes of a tree being cleared, after PNodes is reset.
+				if (e.Node.IsSelected && PNodes != null && PNodes.Contains(e.Node.Tag.ToString()))
 				{
 					TreeNode tempLastNode = e.Node;
 					SetLastNode(ref tempLastNode);
