@@ -24,7 +24,7 @@ namespace MDAccess
         /// </summary>
         public bool RestorePlotDef(ref string strFile)
         {
-            int iDim;
+            int iDim = 0;
             double dx;
             int k = 0;
             int EleNum = 0;
