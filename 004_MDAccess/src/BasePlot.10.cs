@@ -24,7 +24,7 @@ namespace MDAccess
         /// </summary>
         public bool RestorePlotDef(ref string strFile)
         {
-            int iDim;
+            int iDim = 0;
             double dx;
             int k = 0;
             int EleNum = 0;
@@ -513,6 +513,7 @@ namespace MDAccess
                         // ---
                         case 39:  // 'outline color
                             PS.OutlineColor = Color.FromArgb(ValInt(sParan));
+                            PS.OutlinePen.Color = PS.OutlineColor;
                             break;
 
                         // ---
