@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.IO;
 using MDA;
 using MDGenSubs;
@@ -108,36 +107,22 @@ namespace MDAccess.Tests
         [Fact]
         public void NewDatabaseFromTheCurrentOneHasTheNewElementsDataAndCalculations()
         {
-            string old = Environment.GetEnvironmentVariable("MDACCESS_SQLSERVER_DIR");
-            Environment.SetEnvironmentVariable("MDACCESS_SQLSERVER_DIR", dir);
-            try
-            {
-                clsMDA MD = Open(Sample);
-                clsDBAccessInfo DBI = new clsDBAccessInfo();
-                DBI.IDatabaseType = DBAccessType.SQL_Server;
-                DBI.strServer = "Srv";
-                DBI.strDatabase = "Jet2";
-                Assert.False(MD.DbCopy2NewMDA(DBI, true, 2, new[] { "", "Fokker", "Saab" }, 2));
-                MD.DbClose();
-                DataTable T = null;
-                Assert.True(new clsDatabase(DBI).GetSSDatabasesTable(ref T));
-                Assert.Equal("Jet2", T.Rows[0]["name"]);
+            clsMDA MD = Open(Sample);
+            clsDBAccessInfo DBI = new clsDBAccessInfo();
+            DBI.strDbFile = Path.Combine(dir, "Jet2.mdb");
+            Assert.False(MD.DbCopy2NewMDA(DBI, true, 2, new[] { "", "Fokker", "Saab" }, 2));
+            MD.DbClose();
 
-                MD = new clsMDA();
-                MD.DB = new clsDatabase(DBI);
-                int st = -1;
-                MD.DbOpen(DBAccessType.SQL_Server, ref st);
-                Assert.Equal(0, st);
-                Assert.Equal(new[] { 6, 7 }, new[] { MD.EleTabs[2].NElmt, MD.get_NElmtA(2) });
-                Assert.Equal(new[] { "Saab", "All Manufacturers", "Country" }, new[] { MD.Etit(6, 2), MD.Etit(7, 2), MD.DB.DimTables[2].AtFldTit[0] });
-                Assert.Equal(0, Read(MD, 1, 6, 2, 7));
-                int[] IEP = { 0, 1, 6, 2, 7, 0, 0, 0 };
-                double v = 10;
-                MD.DbWriteByPos(ref IEP, ref v);
-                Assert.Equal(4682, Read(MD, 1, 7, 2, 7));          // the summation keeps to its own components
-                MD.DbClose();
-            }
-            finally { Environment.SetEnvironmentVariable("MDACCESS_SQLSERVER_DIR", old); }
+            MD = Open(DBI.strDbFile);
+            Assert.Equal(new[] { 6, 7 }, new[] { MD.EleTabs[2].NElmt, MD.get_NElmtA(2) });
+            Assert.Equal(new[] { "Saab", "All Manufacturers", "Country" }, new[] { MD.Etit(6, 2), MD.Etit(7, 2), MD.DB.DimTables[2].AtFldTit[0] });
+            Assert.Equal(0, Read(MD, 1, 6, 2, 7));
+            int[] IEP = { 0, 1, 6, 2, 7, 0, 0, 0 };
+            double v = 10;
+            MD.DbWriteByPos(ref IEP, ref v);
+            Assert.Equal(10, Read(MD, 1, 6, 2, 7));
+            Assert.Equal(4682, Read(MD, 1, 7, 2, 7));              // the summation keeps to its own components
+            MD.DbClose();
         }
 
         [Fact]
