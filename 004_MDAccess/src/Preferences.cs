@@ -1083,8 +1083,9 @@ namespace MDAccess
         public void SetDefaultFolderNames()
         {
             // The folders go on the drive the program runs from. For example, a startup path of
-            // "C:\Program Files\X" has root "C:\", which gives "C:\MDAccess\PlotSaveFiles".
-            string drive = Path.GetPathRoot(Application.StartupPath);
+            // "C:\Program Files\X" has root "C:\", which gives "C:\MDAccess\PlotSaveFiles". On Linux
+            // they go in the home folder, beside the preferences file (PrefClass).
+            string drive = Path.DirectorySeparatorChar == '/' ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/" : Path.GetPathRoot(Application.StartupPath);
             txtDefSF.Text = drive + "MDAccess\\PlotSaveFiles";
             txtDefEtd.Text = drive + "MDAccess\\EtdSaveFiles";
             txtDefDb.Text = drive + "MDAccess\\MDADatabases";
