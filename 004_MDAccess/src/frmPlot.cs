@@ -2781,12 +2781,12 @@ namespace MDAccess
 		}
 
 		/// <summary>
-		/// Draws the cached bitmap through FrmPlotObj, which must be set before the first Paint
-		/// that has a bitmap. Nothing is drawn until the bitmap exists.
+		/// Draws the cached bitmap through FrmPlotObj. Nothing is drawn until the first draw has
+		/// made both (a grid plot's first draw paints the form before FrmPlotObj is set).
 		/// </summary>
 		public void DisplayForm()
 		{
-			if(GrpPlt.myBitmap != null)
+			if(GrpPlt.myBitmap != null && FrmPlotObj != null)
 			{
 				FrmPlotObj.DrawImage(GrpPlt.myBitmap, 0, 0);
 			}
@@ -3113,6 +3113,7 @@ namespace MDAccess
         }
         protected override void Dispose(bool disposing)
         {
+            if (IsDisposed) return;         // Mono disposes a closed MDI child twice
             // bClose is the flag that lets disposal go ahead. Cancel or a failed save resets it
             // and leaves the form open.
             fMain.bClose = true;
