@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using DbStandIn;
@@ -151,6 +152,217 @@ namespace MDAccess.Tests
             Assert.Equal(Val(MD0, 1, 1, 1, 1), Val(MD, 1, 1, 1, 1));      // the values copied
             MD0.DbClose();
             MD.DbClose();
+        }
+
+        [Fact]
+        public void NewDatabaseFromScratchThenItsValuesInTheGrid()
+        {
+            frmMain f = Fit(TestApp.NewMain());
+            var seen = TestApp.Answering(() => TestApp.Call(f, "mnuNewMDADatabaseFromScratch_Click"),
+                On<frmCreateMDAScratch>(m =>
+                {
+                    DataGridView dgv = C<DataGridView>(m, "dgvDims");
+                    dgv.Rows[0].SetValues("Region", "North;South");
+                    dgv.Rows[1].SetValues("Measure", "Units;Price", true);
+                    Write(m, "Keyed");
+                }), TestApp.MessageOK);
+            Assert.Equal("Select Elements", seen[seen.Count - 1]);
+            Assert.True(f.CP.PS.bDataEditingOn);
+            int[] pos = TypeInGrid(f, 1, 2, "7");
+            TestApp.Close(f);
+            clsMDA MD = Open(Path.Combine(f.Pref.DefMDA_DB_Dir, "Keyed.mdb"));
+            Assert.Equal(new[] { "Region", "South", "Price" }, new[] { MD.DimTit[1], MD.Etit(2, 1), MD.Etit(2, 2) });
+            Assert.Equal(7, Val(MD, pos));
+            MD.DbClose();
+        }
+
+        [Fact]
+        public void NewDatabaseFromExternalData()
+        {
+            frmMain f = Fit(TestApp.NewMain());
+            string src = Source(new clsDBAccessInfo { strDbFile = Path.Combine(dir, "Sales.mdb") }).strDbFile;
+            var seen = TestApp.Answering(() => TestApp.Call(f, "mnuNewMDAwithoutET_Click"),
+                On<MDA_Creator.frmCreateTable>(m => { C<ComboBox>(m, "cmbTable").Text = "Sales"; Write(m, src); }),
+                On<MDA_Creator.frmBuildMDA>(m => Write(m, "Built")),
+                On<PlotType>(m => m.DialogResult = DialogResult.OK), TestApp.MessageOK);
+            Assert.Equal(new[] { "Select the Data Source and its Table or Query", "MDA Database Build from External Data" }, seen);
+            clsMDA MD = f.CP.MD;
+            Assert.Equal(new[] { "Measure", "Region", "Product" }, new[] { MD.DimTit[1], MD.DimTit[2], MD.DimTit[3] });
+            Assert.Equal(new[] { "West", "East", "Nuts", "Bolts" }, new[] { MD.Etit(1, 2), MD.Etit(2, 2), MD.Etit(1, 3), MD.Etit(2, 3) });
+            Assert.Equal(3, Val(MD, 1, 2, 2));
+            Assert.False(f.bDrawPlotErr);
+            TestApp.Close(f);
+        }
+
+        [Fact]
+        public void NewDatabaseFromExternalDataThroughTheElementTable()
+        {
+            frmMain f = Fit(TestApp.NewMain());
+            string src = Source(new clsDBAccessInfo { strDbFile = Path.Combine(dir, "Sales.mdb") }).strDbFile;
+            var seen = TestApp.Answering(() => TestApp.Call(f, "mnuNewMDAwithET_Click"),
+                On<MDA_Creator.frmCreateTable>(m => { C<ComboBox>(m, "cmbTable").Text = "Sales"; Write(m, src); }),
+                m => { if (m.GetType().Name != "SelMenuS") return false; TestApp.Click(m, "_btnMDAccess"); m.Close(); return true; },
+                On<MDA_Creator.frmBuildMDA>(m => Write(m, "FromET")), TestApp.MessageOK);
+            Assert.Equal("Sales Selection Menu", seen[2]);                 // the element table window
+            Assert.StartsWith("MDA Database Written", seen[4]);
+            clsMDA MD = Open(Path.Combine(f.Pref.DefMDA_DB_Dir, "FromET.mdb"));
+            Assert.Equal(new[] { 3, 2, 2 }, new[] { MD.NDim, MD.get_NElmtA(2), MD.get_NElmtA(3) });
+            Assert.Equal(4, Val(MD, 1, MD.Etit(1, 2) == "East" ? 1 : 2, MD.Etit(1, 3) == "Nuts" ? 1 : 2));
+            MD.DbClose();
+            TestApp.Close(f);
+        }
+
+        [Fact]
+        public void CalculationAddedGivesANewElement()
+        {
+            frmMain f = Sample();
+            var seen = TestApp.Answering(() => TestApp.Call(f, "mnuCalcs_Click"), On<frmCalcs>(m =>
+            {
+                C<ComboBox>(m, "cmbDim").SelectedIndex = 1;                 // Manufacturer
+                C<TextBox>(m, "txtTitle").Text = "Boeing less Airbus";
+                C<ComboBox>(m, "cmbType").SelectedIndex = 1;                // Difference
+                C<CheckedListBox>(m, "clbList").SetItemChecked(0, true);
+                C<CheckedListBox>(m, "clbList2").SetItemChecked(1, true);
+                TestApp.Click(m, "btnAdd");
+                m.DialogResult = DialogResult.OK;
+            }));
+            Assert.Equal(new[] { "Calculations" }, seen);
+            Assert.Equal(6, f.MD.get_NElmtA(2));                            // a new element to select
+            Assert.Equal("Boeing less Airbus", f.MD.Etit(6, 2));
+            Assert.Equal(Val(f.MD, 1, 1, 1, 1) - Val(f.MD, 1, 2, 1, 1), Val(f.MD, 1, 6, 1, 1));
+            TestApp.Close(f);
+            clsMDA MD = Open(TestApp.SamplePath(f));
+            Assert.Equal("Boeing less Airbus", MD.Etit(6, 2));              // kept in the database
+            MD.DbClose();
+        }
+
+        [Fact]
+        public void DataEditedInTheGridIsWrittenToTheDatabase()
+        {
+            frmMain f = Sample();
+            var seen = TestApp.Answering(() => TestApp.Call(f, "mnuAllowDataGridEditing_Click"),
+                Yes("Plot Type must be Grid Plot"), Yes("Allow Data Editing?"), TestApp.MessageOK);
+            Assert.Equal(2, seen.Count);
+            Assert.True(f.CP.PS.bDataEditingOn);
+            int[] pos = TypeInGrid(f, 1, 2, "1234");
+            seen = TestApp.Answering(() => TypeInGrid(f, 0, f.CP.DG.ColumnCount - 1, "5"), TestApp.MessageOK);
+            Assert.StartsWith("Calculation Element Values Cannot be Changed.", seen[0]);   // a year's difference
+            TestApp.Close(f);
+            clsMDA MD = Open(TestApp.SamplePath(f));
+            Assert.Equal(1234, Val(MD, pos));
+            MD.DbClose();
+        }
+
+        [Fact]
+        public void EditedTitlesAreInTheDatabase()
+        {
+            frmMain f = Sample();
+            var seen = TestApp.Answering(() => TestApp.Call(f, "mnuEditDimElementTitles_Click"),
+                Yes("Edit Element Titles?"), Yes("Closing Plot Forms"), DontSave,
+                On<frmChangeDimElementTitles>(m =>
+                {
+                    C<ComboBox>(m, "cmbDimension").SelectedIndex = 1;
+                    C<TextBox>(m, "txtDimTit").Text = "Maker";
+                    C<DataGridView>(m, "dgvTitles")[0, 1].Value = "Airbus SE";
+                    TestApp.Click(m, "btnOK");
+                }));
+            Assert.Equal("Edit Dimension and Element Titles", seen[seen.Count - 1]);
+            Assert.Empty(f.alPlotForms);
+            clsMDA MD = Open(TestApp.SamplePath(f));
+            Assert.Equal(new[] { "Maker", "Airbus SE", "Boeing" }, new[] { MD.DimTit[2], MD.Etit(2, 2), MD.Etit(1, 2) });
+            MD.DbClose();
+            TestApp.Close(f);
+        }
+
+        [Fact]
+        public void FactorDataScalesThePlottedValues()
+        {
+            frmMain f = Sample();
+            double v = f.CP.vData[1, 1];
+            var seen = TestApp.Answering(() => TestApp.Call(f, "mnuFactorData_Click"), On<frmFactorData>(m =>
+            {
+                C<RadioButton>(m, "rbAll").Checked = true;
+                C<TextBox>(m, "txtDataFactor").Text = "0.5";
+                TestApp.Click(m, "btnOK");
+            }));
+            Assert.Equal(1, seen.Count);
+            Assert.Equal(v * 0.5, f.CP.vData[1, 1]);
+            TestApp.Close(f);
+        }
+
+        /// <summary>File|New: a new plot form from the data source's table or view (frmOpen's "Sql Table or View").</summary>
+        List<string> NewPlotFromTable(frmMain f, clsDBAccessInfo DBI, string table)
+        {
+            return TestApp.Answering(() => TestApp.Call(f, "mnuNew_Click"),
+                On<frmOpen>(m => { C<RadioButton>(m, "rbNewPlot").Checked = true; C<RadioButton>(m, "rbChartItSS").Checked = true; TestApp.Click(m, "bOK"); }),
+                On<frmSqlDataSource>(m =>
+                {
+                    C<TabControl>(m, "tabDatabase").SelectedIndex = new[] { 0, 0, 1, 2 }[DBI.IDatabaseType];
+                    C<TextBox>(m, "txtMdbFile").Text = DBI.strDbFile;
+                    C<TextBox>(m, "txtExcelFile").Text = DBI.strExcelFile;
+                    C<TextBox>(m, "txtSServer").Text = DBI.strServer;
+                    if (DBI.IDatabaseType == DBAccessType.SQL_Server) TestApp.Click(m, "btnLoadDatabases");   // lists its databases
+                    TestApp.Click(m, "btnLoadTables");                      // and the database's tables
+                    if (table != null) C<ComboBox>(m, "cmbTableOrQuery").Text = table;
+                    TestApp.Click(m, "btnOk");
+                }),
+                On<frmSelectData>(m => TestApp.Click(m, "btnOk")),
+                On<PlotType>(m => m.DialogResult = DialogResult.OK), TestApp.MessageOK);
+        }
+
+        [Theory]
+        [InlineData(DBAccessType.Microsoft_Access)]
+        [InlineData(DBAccessType.SQL_Server)]
+        [InlineData(DBAccessType.Excel)]
+        public void PlotFromATableOrView(int type)
+        {
+            frmMain f = Fit(TestApp.NewMain());
+            var DBI = Source(new clsDBAccessInfo { IDatabaseType = type, strDbFile = Path.Combine(dir, "Sales.mdb"), strExcelFile = Path.Combine(dir, "Sales.xls"), strServer = "srv", strDatabase = "Sales" });
+            var seen = NewPlotFromTable(f, DBI, null);
+            Assert.Equal(new[] { "Creating a New Plot Form...", "Data Source - Table or Query", "Select Data", "Select the Plot Type to Display" }, seen);
+            clsMDA MD = f.CP.MD;                                            // plot pieces Product, plot groups Region
+            Assert.False(MD.IsMDA);
+            Assert.Equal(new[] { "Bolts", "Nuts", "East", "West" }, new[] { MD.Etit(1, 1), MD.Etit(2, 1), MD.Etit(1, 2), MD.Etit(2, 2) });
+            Assert.Equal(new double[] { 3, 4, 3 }, new[] { Val(MD, 1, 1), Val(MD, 2, 1), Val(MD, 2, 2) });
+            Assert.False(f.bDrawPlotErr);
+            TestApp.Close(f);
+        }
+
+        [Fact]
+        public void ATableThatDoesNotExistReportsFailure()
+        {
+            frmMain f = Fit(TestApp.NewMain());
+            var DBI = Source(new clsDBAccessInfo { strDbFile = Path.Combine(dir, "Sales.mdb") });
+            var seen = NewPlotFromTable(f, DBI, "No Such Table");
+            Assert.StartsWith(": Could not open: " + DBI.strDbFile, seen[2]);
+            Assert.Empty(f.alPlotForms);
+            TestApp.Close(f);
+        }
+
+        [Fact]
+        public void PlotFromASqlQueryThroughANewMdaDatabase()
+        {
+            frmMain f = Fit(TestApp.NewMain());
+            Source(new clsDBAccessInfo { IDatabaseType = DBAccessType.SQL_Server, strServer = "srv", strDatabase = "Sales" });
+            var seen = TestApp.Answering(() => TestApp.Call(f, "mnuNew_Click"),
+                On<frmOpen>(m => { C<RadioButton>(m, "rbNewPlot").Checked = true; C<RadioButton>(m, "rbSql").Checked = true; TestApp.Click(m, "bOK"); }),
+                On<MDA_Creator.frmCreateTable>(m =>
+                {
+                    C<TabControl>(m, "tabDatabase").SelectedIndex = 1;
+                    C<TextBox>(m, "txtServer").Text = "srv";
+                    C<ComboBox>(m, "cmbDatabase").Text = "Sales";
+                    C<ComboBox>(m, "cmbTable").Text = "Select Region, Qty From Sales Where Product = 'Nuts'";
+                    TestApp.Click(m, "btnWrite");
+                }),
+                On<MDA_Creator.frmBuildMDA>(m => Write(m, "Nuts")),
+                On<PlotType>(m => m.DialogResult = DialogResult.OK), TestApp.MessageOK);
+            Assert.Equal(new[] { "Creating a New Plot Form...", "Select the Data Source and its Table or Query", "MDA Database Build from External Data", "Select the Plot Type to Display", "Select Elements" }, seen);
+            clsMDA MD = f.CP.MD;
+            Assert.True(MD.IsMDA);
+            Assert.Equal(new[] { "West", "East" }, new[] { MD.Etit(1, 2), MD.Etit(2, 2) });
+            Assert.Equal(new double[] { 3, 4 }, new[] { Val(MD, 1, 1), Val(MD, 1, 2) });
+            Assert.False(f.bDrawPlotErr);
+            TestApp.Close(f);
         }
     }
 }
