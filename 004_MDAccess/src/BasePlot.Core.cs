@@ -82,6 +82,7 @@ namespace MDAccess
             MD = fMain.MD;
             PM = new PermPlotSettings(fMain);
             Set_Restore_Defaults();
+            PS.IPalette = fMain.Pref.IPalette;      // the preferences' palette for newly defined plots
         }
 
         /// <summary>
