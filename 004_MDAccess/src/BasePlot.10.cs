@@ -91,10 +91,10 @@ namespace MDAccess
                             {
                                 PM.DBI.IDatabaseType = DatabaseType.Excel;
                             }
-                            // A name with no backslash is treated as relative to the preferred MDA
+                            // A name with no backslash (or slash) is treated as relative to the preferred MDA
                             // database directory; e.g. "sales.mda" becomes that directory plus
                             // "sales.mda".
-                            if (!sParan.Contains("\\"))
+                            if (!sParan.Contains("\\") && !sParan.Contains("/"))
                             {
                                 sParan = MDAGSubs.AddBackSlash(fMain.Pref.DefMDA_DB_Dir) + sParan; //  get default directory
                             }

@@ -1073,6 +1073,8 @@ namespace MDAccess  //CHECKED MAP - 07/28/09
         /// </summary>
         private void PrintWithReDraw(object sender, System.Drawing.Printing.PrintPageEventArgs ev)
         {
+            double ReDrawTimeLapse = CF.GrpPlt.ReDrawTimeLapse;
+            CF.GrpPlt.ReDrawTimeLapse = 0;      // both passes draw, however soon after the last draw
             CF.GrpPlt.PlotObj = ev.Graphics;
             CF.bPrint = true;
             CF.PrintBox.ITop = ev.MarginBounds.Top;
@@ -1084,6 +1086,7 @@ namespace MDAccess  //CHECKED MAP - 07/28/09
             CF.bPrint = false;
             CF.GrpPlt.bFormChanged = true;
             CF.GrpPlt.DrawPlots();
+            CF.GrpPlt.ReDrawTimeLapse = ReDrawTimeLapse;
         }
 
         /// <summary>
