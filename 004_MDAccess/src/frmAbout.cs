@@ -21,9 +21,7 @@ namespace MDAccess
 
         private void frmAbout_Load(object sender, EventArgs e)
         {
-            lblProgram.Text = fMain.Text;
             lblVersion.Text = "Version " + Application.ProductVersion;
-            this.Text = "About " + fMain.Text;
         }
 
         private void InitializeComponent()

@@ -301,8 +301,9 @@ namespace MDAccess
             // rbTop
             // 
             this.rbTop.AutoSize = true;
-            this.rbTop.Location = new System.Drawing.Point(110, 20);
+            this.rbTop.Location = new System.Drawing.Point(118, 20);
             this.rbTop.Name = "rbTop";
+            this.rbTop.Size = new System.Drawing.Size(50, 24);
             this.rbTop.TabIndex = 1;
             this.rbTop.Text = "Top";
             this.rbTop.UseVisualStyleBackColor = true;
@@ -310,8 +311,9 @@ namespace MDAccess
             // rbBottom
             // 
             this.rbBottom.AutoSize = true;
-            this.rbBottom.Location = new System.Drawing.Point(160, 20);
+            this.rbBottom.Location = new System.Drawing.Point(170, 20);
             this.rbBottom.Name = "rbBottom";
+            this.rbBottom.Size = new System.Drawing.Size(66, 24);
             this.rbBottom.TabIndex = 2;
             this.rbBottom.Text = "Bottom";
             this.rbBottom.UseVisualStyleBackColor = true;
@@ -320,9 +322,9 @@ namespace MDAccess
             // 
             this.cmbPosLRC.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbPosLRC.Items.AddRange(new object[] { "Left", "Right", "Center" });
-            this.cmbPosLRC.Location = new System.Drawing.Point(225, 18);
+            this.cmbPosLRC.Location = new System.Drawing.Point(240, 18);
             this.cmbPosLRC.Name = "cmbPosLRC";
-            this.cmbPosLRC.Size = new System.Drawing.Size(70, 21);
+            this.cmbPosLRC.Size = new System.Drawing.Size(56, 21);
             this.cmbPosLRC.TabIndex = 3;
             // 
             // gbPosition

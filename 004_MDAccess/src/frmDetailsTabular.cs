@@ -91,6 +91,7 @@ namespace MDAccess
             this.rbLeft.AutoSize = true;
             this.rbLeft.Location = new System.Drawing.Point(16, 20);
             this.rbLeft.Name = "rbLeft";
+            this.rbLeft.Size = new System.Drawing.Size(90, 24);
             this.rbLeft.TabIndex = 0;
             this.rbLeft.Text = "Left";
             this.rbLeft.UseVisualStyleBackColor = true;
@@ -100,6 +101,7 @@ namespace MDAccess
             this.rbCenter.AutoSize = true;
             this.rbCenter.Location = new System.Drawing.Point(110, 20);
             this.rbCenter.Name = "rbCenter";
+            this.rbCenter.Size = new System.Drawing.Size(96, 24);
             this.rbCenter.TabIndex = 1;
             this.rbCenter.Text = "Centered";
             this.rbCenter.UseVisualStyleBackColor = true;
