@@ -132,7 +132,7 @@ namespace MDAccess.Tests
                 Assert.Empty(TestApp.Answering(() => TestApp.Call(f, "indexToolStripMenuItem_Click")));  // Mono shows no index
             }
             finally { Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer); }
-            Assert.Equal(new[] { "About " + f.Text }, TestApp.Answering(() => TestApp.Call(f, "mnuAbout_Click")));
+            Assert.Equal(new[] { "About MDAccess" }, TestApp.Answering(() => TestApp.Call(f, "mnuAbout_Click")));
             TestApp.Close(f);
         }
     }
