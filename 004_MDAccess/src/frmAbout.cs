@@ -21,7 +21,7 @@ namespace MDAccess
 
         private void frmAbout_Load(object sender, EventArgs e)
         {
-            lblVersion.Text = "Version " + Application.ProductVersion;
+            lblVersion.Text = "Version " + typeof(frmMain).Assembly.GetName().Version;
         }
 
         private void InitializeComponent()

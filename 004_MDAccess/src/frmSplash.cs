@@ -18,7 +18,7 @@ namespace MDAccess
             InitializeComponent();
             fMain = fMainI;
             lblProgram.Text = fMain.Text;
-            lblVersion.Text = "Version " + Application.ProductVersion;
+            lblVersion.Text = "Version " + typeof(frmMain).Assembly.GetName().Version;
         }
 
         private void InitializeComponent()
