@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,23 +8,6 @@ namespace MDAccess.Tests
 {
     public class NewPlotTests
     {
-        /// <summary>
-        /// An answer for Mono's file dialog (a CommonDialog.DialogForm whose owner is the
-        /// FileDialog): types the path into its file name box and presses Open.
-        /// </summary>
-        static Func<Form, bool> FileAnswer(string path)
-        {
-            return m =>
-            {
-                FieldInfo o = m.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
-                var dlg = o == null ? null : o.GetValue(m) as FileDialog;
-                if (dlg == null) return false;
-                TestApp.Get<ComboBox>(dlg, "fileNameComboBox").Text = path;
-                TestApp.Call(dlg, "OnClickOpenSaveButton");
-                return true;
-            };
-        }
-
         static Func<Form, bool> Form<T>(Action<T> answer) where T : Form
         {
             return m => { if (!(m is T)) return false; answer((T)m); return true; };
@@ -90,7 +72,7 @@ namespace MDAccess.Tests
             frmMain f = TestApp.NewMain();
             var seen = TestApp.Answering(() => f.NewForm(0, 0),
                 Form<frmOpen>(o => TestApp.Click(o, "bOK")),
-                FileAnswer(TestApp.SamplePath(f)),
+                TestApp.FileAnswer(TestApp.SamplePath(f)),
                 Form<PlotType>(p => TestApp.Click(p, "btnLine")),
                 Form(Select(1, 2)),
                 TestApp.MessageOK);
@@ -118,7 +100,7 @@ namespace MDAccess.Tests
         public void CancellingAnyDialogOfNewFormLeavesNoPlotForm()
         {
             frmMain f = TestApp.NewMain();
-            Func<Form, bool>[] steps = { Form<frmOpen>(o => TestApp.Click(o, "bOK")), FileAnswer(TestApp.SamplePath(f)),
+            Func<Form, bool>[] steps = { Form<frmOpen>(o => TestApp.Click(o, "bOK")), TestApp.FileAnswer(TestApp.SamplePath(f)),
                 Form<PlotType>(p => TestApp.Click(p, "btnPies")) };
             for (int n = 0; n < steps.Length; n++)
             {
