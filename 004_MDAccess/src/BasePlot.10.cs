@@ -91,10 +91,10 @@ namespace MDAccess
                             {
                                 PM.DBI.IDatabaseType = DatabaseType.Excel;
                             }
-                            // A name with no backslash is treated as relative to the preferred MDA
-                            // database directory; e.g. "sales.mda" becomes that directory plus
-                            // "sales.mda".
-                            if (!sParan.Contains("\\"))
+                            // A name with no backslash (nor a Linux root) is treated as relative to
+                            // the preferred MDA database directory; e.g. "sales.mda" becomes that
+                            // directory plus "sales.mda".
+                            if (!sParan.Contains("\\") && !sParan.StartsWith("/"))
                             {
                                 sParan = MDAGSubs.AddBackSlash(fMain.Pref.DefMDA_DB_Dir) + sParan; //  get default directory
                             }

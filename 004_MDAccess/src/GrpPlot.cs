@@ -1225,8 +1225,8 @@ namespace MDAccess
 					// file.
 					NewPlot(3, 0);
 					strFileA = sr.ReadLine();
-					// A name without a drive is taken as relative to the default folder.
-					if (!strFileA.Contains(":"))
+					// A name without a drive (nor a Linux root) is taken as relative to the default folder.
+					if (!strFileA.Contains(":") && !strFileA.StartsWith("/"))
 						strFileA = fMain.Pref.DefSFDir.AddBackSlash() + strFileA;
 
 					GetPlot(IPlt).PM.strSaveFile = strFileA;
@@ -1271,7 +1271,7 @@ namespace MDAccess
 					sFormFile = strFormFile;
 
 				sFormFileSrc = sFormFile;
-				if (! sFormFileSrc.Contains(":"))
+				if (! sFormFileSrc.Contains(":") && !sFormFileSrc.StartsWith("/"))
 					sFormFileSrc = fMain.Pref.DefSFDir.AddBackSlash() + sFormFileSrc;
 
 

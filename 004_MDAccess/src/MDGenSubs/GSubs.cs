@@ -53,7 +53,8 @@ namespace MDGenSubs
             dlg.Filter = Filter;
             if (dlg.ShowDialog() != DialogResult.OK) return "";
             Dir = Path.GetDirectoryName(dlg.FileName);
-            return dlg.FileName;
+            // Joined as the program joins its folders and names, so that Dir + "\" starts it.
+            return Dir + "\\" + Path.GetFileName(dlg.FileName);
         }
 
         /// <summary>
