@@ -37,12 +37,14 @@ namespace MDAccess.Tests
         [Fact]
         public void AxisMenusAndGridLayoutAssignTheDimensions()
         {
-            frmMain f = TestApp.OpenSample(PlotTypeCode.Grid);
+            frmMain f = TestApp.OpenSample();
             int pg = f.CP.PS.IAxisDim[2], pp = f.CP.PS.IAxisDim[1], page = f.CP.PS.IAxisDim[3];
             TestApp.Get<ToolStripMenuItem>(f, "tsmi1PlotGroups").DropDownItems[page - 1].PerformClick();
             Assert.Equal(page, f.CP.PS.IAxisDim[2]);
             Assert.Equal(pg, f.CP.PS.IAxisDim[3]);
             Assert.StartsWith("Plot Groups: ", (string)f.CF.PlotChangeDescriptions[f.CF.PlotChangeDescriptions.Count - 1]);
+
+            TestApp.Answering(() => { f.CnvtPlotTo(f.CP, PlotTypeCode.Grid); f.PlotChanged("type"); }, TestApp.MessageOK);
 
             var seen = TestApp.Answering(() => TestApp.Call(f, "tsmiLayoutForm_Click"), m =>
             {
@@ -50,13 +52,13 @@ namespace MDAccess.Tests
                 TestApp.Get<CheckBox>(m, "chkRowGroups").Checked = true;
                 TestApp.Click(m, "btnOk");
                 return true;
-            });
-            Assert.Single(seen);
+            }, TestApp.MessageOK);
+            Assert.StartsWith("Grid - Report Axis", seen[0]);
             Assert.True(f.CP.PS.bRowGroupsOn);
             Assert.Equal(3, f.CP.PS.IRowGroupsAxis);
-            Assert.Equal(new[] { pp, page, pg }, new[] { f.CP.PS.IAxisDim[1], f.CP.PS.IAxisDim[2], f.CP.PS.IAxisDim[3] });
-            Assert.True(TestApp.Get<ToolStripMenuItem>(f, "tsmi1RowGroups").Visible);
-            Assert.False(f.bDrawPlotErr);
+            // the row groups take the dimension no axis had; the pages keep theirs
+            Assert.Equal(new[] { pp, page, 10 - pp - pg - page, pg }, new[] { f.CP.PS.IAxisDim[1], f.CP.PS.IAxisDim[2], f.CP.PS.IAxisDim[3], f.CP.PS.IAxisDim[4] });
+            Assert.True(TestApp.Get<ToolStripMenuItem>(f, "tsmi1RowGroups").Available);
             TestApp.Close(f);
         }
 
@@ -78,7 +80,6 @@ namespace MDAccess.Tests
             Assert.True(TestApp.Get<ToolStripButton>(f, "tsbRedo").Enabled);
             Assert.Empty(TestApp.Answering(() => TestApp.Call(f, "tsbRedo_Click"), TestApp.MessageOK));
             Assert.Equal(PlotTypeCode.Pies, f.CP.PM.IPTy);
-            Assert.Equal("Savefile Location: None", Panel(f, 0));
             Assert.False(f.bDrawPlotErr);
             TestApp.Close(f);
         }

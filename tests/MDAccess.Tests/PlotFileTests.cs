@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -14,7 +13,7 @@ namespace MDAccess.Tests
     /// </summary>
     public class PlotFileTests
     {
-        /// <summary>The sample open, with the save and temp folders named as the program names them.</summary>
+        /// <summary>The sample open; the save and temp folders apart, named as Preferences names them.</summary>
         static frmMain Open()
         {
             frmMain f = TestApp.OpenSample();

@@ -24,5 +24,29 @@ namespace MDAccess.Tests
             Assert.True(File.Exists(Path.Combine(f.Pref.DefMDA_DB_Dir.Replace('\\', '/'), f.ExampleDB)));
             TestApp.Close(f);
         }
+
+        [Fact]
+        public void DatabaseNamedOnTheCommandLineOpensAsANewPlot()
+        {
+            string mdb = Path.Combine(TestApp.NewFolder(), "some.mdb");
+            var f = new frmMain { ICommandLine = 1 };   // as Main sets it for "MDAccess.exe some.mdb"
+            File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, f.ExampleDB), mdb);
+            f.CommandLineInputFile = mdb;
+            f.Show();
+            var seen = TestApp.Answering(
+                () => TestApp.Pump(() => f.alPlotForms.Count > 0 && f.CF.GrpPlt.myBitmap != null, 30000),
+                m => { if (!(m is Preferences)) return false; TestApp.Click(m, "btnOK"); return true; },
+                m => { if (!(m is PlotType)) return false; TestApp.Click(m, "btnPies"); return true; },
+                m => { if (!(m is MDA.frmSelElements)) return false; TestApp.Click(m, "btnOK"); return true; },
+                TestApp.MessageOK);
+
+            Assert.Contains("Select the Plot Type to Display", seen);
+            Assert.DoesNotContain("Creating a New Plot Form...", seen);   // no open dialog: the named database opens
+            Assert.Single(f.alPlotForms);
+            Assert.Equal(PlotTypeCode.Pies, f.CP.PM.IPTy);
+            Assert.Equal(mdb, f.CP.PM.DBI.strDbFile);
+            Assert.False(f.bDrawPlotErr);
+            TestApp.Close(f);
+        }
     }
 }
