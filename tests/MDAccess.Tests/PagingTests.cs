@@ -66,9 +66,9 @@ namespace MDAccess.Tests
         public void UndoAndRedoRestoreTheSavedChanges()
         {
             frmMain f = TestApp.OpenSample();
-            f.Pref.DefSFDir = f.Pref.DefMDA_DB_Dir + "\\PlotSaveFiles";     // the folders apart, as the program names them
-            f.Pref.DefTmpDir = f.Pref.DefMDA_DB_Dir + "\\Tmp";
-            Directory.CreateDirectory(f.Pref.DefTmpDir.Replace('\\', '/'));
+            // the save and temp folders apart, as Preferences makes them
+            f.Pref.DefSFDir = Directory.CreateDirectory(f.Pref.DefMDA_DB_Dir + "\\PlotSaveFiles").FullName;
+            f.Pref.DefTmpDir = Directory.CreateDirectory(f.Pref.DefMDA_DB_Dir + "\\Tmp").FullName;
             TestApp.Call(f, "tsbNext_Click");
             TestApp.Answering(() => TestApp.Call(f, "menuPies_Click"), TestApp.MessageOK);
             Assert.True(TestApp.Get<ToolStripButton>(f, "tsbUndo").Enabled);

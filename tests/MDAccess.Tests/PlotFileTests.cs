@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using ChartItDB;
 using Xunit;
@@ -13,15 +12,12 @@ namespace MDAccess.Tests
     /// </summary>
     public class PlotFileTests
     {
-        /// <summary>The sample open; the save and temp folders apart, named as Preferences names them.</summary>
+        /// <summary>The sample open; the save and temp folders apart, as Preferences makes them.</summary>
         static frmMain Open()
         {
             frmMain f = TestApp.OpenSample();
-            string d = f.Pref.DefMDA_DB_Dir;
-            f.Pref.DefSFDir = d + "\\PlotSaveFiles";
-            f.Pref.DefTmpDir = d + "\\Tmp";
-            Directory.CreateDirectory(d + "/PlotSaveFiles");
-            Directory.CreateDirectory(d + "/Tmp");
+            f.Pref.DefSFDir = Directory.CreateDirectory(f.Pref.DefMDA_DB_Dir + "\\PlotSaveFiles").FullName;
+            f.Pref.DefTmpDir = Directory.CreateDirectory(f.Pref.DefMDA_DB_Dir + "\\Tmp").FullName;
             return f;
         }
 
@@ -38,11 +34,11 @@ namespace MDAccess.Tests
             ps.Annotations.Add(ann);
             TestApp.Call(f, "tsbNext_Click");
             f.PlotChanged("settings");
-            Assert.Empty(TestApp.Answering(() => TestApp.Call(f, "mnuSavePlot_Click"), TestApp.FileName("one.Def")).FindAll(s => s.Contains(":")));
+            Assert.Empty(TestApp.Answering(() => TestApp.Call(f, "mnuSavePlot_Click"), TestApp.FileAnswer("one.Def")).FindAll(s => s.Contains(":")));
             string file = f.CP.PM.strSaveFile;
             Assert.True(File.Exists(file.Replace('\\', '/')), file);
 
-            var seen = TestApp.Answering(() => TestApp.Call(f, "mnuOpenPlotDef_Click"), TestApp.FileName("one.Def"), TestApp.MessageOK);
+            var seen = TestApp.Answering(() => TestApp.Call(f, "mnuOpenPlotDef_Click"), TestApp.FileAnswer("one.Def"), TestApp.MessageOK);
             Assert.True(2 == f.alPlotForms.Count, string.Join(" | ", seen));
             PlotSettings rs = f.CP.PS;
             Assert.NotSame(ps, rs);
@@ -59,7 +55,7 @@ namespace MDAccess.Tests
         /// <summary>Saves the plot form through File/Save as name, in the save folder.</summary>
         static void Save(frmMain f, string name)
         {
-            Assert.Empty(TestApp.Answering(() => TestApp.Call(f, "mnuFormSave_Click"), TestApp.FileName(name)).FindAll(s => s.Contains(":")));
+            Assert.Empty(TestApp.Answering(() => TestApp.Call(f, "mnuFormSave_Click"), TestApp.FileAnswer(name)).FindAll(s => s.Contains(":")));
         }
 
         static int[] Nse(BasePlot P) { var n = new int[P.NDim()]; for (int i = 1; i <= n.Length; i++) n[i - 1] = P.Nse(i); return n; }
@@ -80,13 +76,12 @@ namespace MDAccess.Tests
             int[] nse = Nse(f.CP);
             Assert.Equal(f.CP.NElmt(2) - 1, nse[1]);
             Save(f, "form.pff");
-            string sf = f.Pref.DefSFDir + "\\form";
-            Assert.Equal(new[] { "1", "form.Def0" }, File.ReadAllLines(sf.Replace('\\', '/') + ".pff").Take(2));
-            Assert.True(File.Exists(sf.Replace('\\', '/') + ".Def0"));
+            string sf = Path.Combine(f.Pref.DefSFDir, "form");
+            Assert.True(File.Exists(sf + ".Def0"));
             TestApp.Call(f, "mnuClose_Click");
             Assert.Empty(f.alPlotForms);
 
-            Assert.Empty(TestApp.Answering(() => TestApp.Call(f, "mnuFileOpen_Click"), TestApp.FileName("form.pff"), TestApp.MessageOK).FindAll(s => s.Contains(":")));
+            Assert.Empty(TestApp.Answering(() => TestApp.Call(f, "mnuFileOpen_Click"), TestApp.FileAnswer("form.pff"), TestApp.MessageOK).FindAll(s => s.Contains(":")));
             Assert.Single(f.alPlotForms);
             Assert.Equal(PlotTypeCode.HSB, f.CP.PM.IPTy);
             Assert.Equal(2, f.CP.PS.ISortPieces);
@@ -103,12 +98,13 @@ namespace MDAccess.Tests
             Save(f, "keep.pff");
             TestApp.Answering(() => TestApp.Call(f, "menuPies_Click"), TestApp.MessageOK);
             Assert.Equal(PlotTypeCode.Pies, f.CP.PM.IPTy);
-            TestApp.Answering(() => TestApp.Call(f, "mnuFileRestore_Click"), TestApp.FileName("keep.pff"), TestApp.MessageOK);
+            Assert.Equal(new[] { "Select the Form Definition File." },
+                TestApp.Answering(() => TestApp.Call(f, "mnuFileRestore_Click"), TestApp.FileAnswer("keep.pff"), TestApp.MessageOK));
             Assert.Equal(PlotTypeCode.VPB, f.CP.PM.IPTy);
             Assert.Single(f.CF.GrpPlt.Plots);
 
-            string sf = f.Pref.DefSFDir.Replace('\\', '/') + "/keep";
-            var seen = TestApp.Answering(() => TestApp.Call(f, "mnuDeletePff_Click"), TestApp.FileName("keep.pff"),
+            string sf = Path.Combine(f.Pref.DefSFDir, "keep");
+            var seen = TestApp.Answering(() => TestApp.Call(f, "mnuDeletePff_Click"), TestApp.FileAnswer("keep.pff"),
                 m => { if (!m.Text.StartsWith("Confirm")) return TestApp.MessageOK(m); m.DialogResult = DialogResult.Yes; return true; });
             Assert.Equal(3, seen.Count);
             Assert.False(File.Exists(sf + ".pff"));

@@ -53,8 +53,7 @@ namespace MDGenSubs
             dlg.Filter = Filter;
             if (dlg.ShowDialog() != DialogResult.OK) return "";
             Dir = Path.GetDirectoryName(dlg.FileName);
-            // Joined as the program joins its folders and names, so that Dir + "\" starts it.
-            return Dir + "\\" + Path.GetFileName(dlg.FileName);
+            return dlg.FileName;
         }
 
         /// <summary>
