@@ -1681,12 +1681,11 @@ namespace MDAccess
                 { // puts a visible grid in the plot window
                     DG.Visible = true;
                     fPlot.Refresh();       // from Update() fails
-                    // Waits briefly so the grid is painted on screen before it is copied.
-                    System.Threading.Thread.Sleep(100);
-
-                    // On screen, the plot image is a screen copy of the visible grid area.
-                    PS.PlotObj.CopyFromScreen(pt.X, pt.Y, PS.ScreenLocBox.ILeft, PS.ScreenLocBox.ITop,
-                                              new Size(PS.ScreenLocBox.IWid, PS.ScreenLocBox.IHeight));// Grid Plot
+                    // On screen, the plot image gets the grid drawn where it stands (a screen copy
+                    // under Mono reads the screen before the grid is painted there).
+                    Bitmap bmGrid = new Bitmap(DG.Width, DG.Height);
+                    DG.DrawToBitmap(bmGrid, new Rectangle(0, 0, DG.Width, DG.Height));
+                    PS.PlotObj.DrawImage(bmGrid, DG.Left, DG.Top);// Grid Plot
                 }
                 else
                 {
@@ -1791,6 +1790,7 @@ namespace MDAccess
 
                 bTableLoaded = true;  // 
                 DG.Visible = true;
+                DG.AutoResizeColumns();      // Mono sizes bound columns by their headers only
                 fMain.CF.Focus();
                 // 
             }

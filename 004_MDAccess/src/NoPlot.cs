@@ -31,12 +31,8 @@ namespace MDAccess
                     return false;
                 GetPlotNumber(ref AxisNm);
                 GetSelections();
-                if (fMain.CP.PS.IMPP > 0)
-                {
-                    if (DrawInit())
-
-                        DrawLegend();
-                }
+                if (DrawInit())
+                    DrawLegend();
             }
             catch
             {
