@@ -257,8 +257,9 @@ namespace MDAccess
 
             M = Margin("");
             PS.InternalMarginBox.SetLocation(M, M, PS.PlotBox.IHeight - 2 * M, PS.PlotBox.IWid - 2 * M);
-            PS.PlotBox.Draw();
-            if (PS.bPlotBox2) PS.InternalMarginBox.Draw();
+            // A location box turned off (multi-page's closing legend draw over the pages) is not painted.
+            if (!PS.LocBox.bOff) PS.PlotBox.Draw();
+            if (PS.bPlotBox2 && !PS.LocBox.bOff) PS.InternalMarginBox.Draw();
 
             SetCounts();
             PS.LegendPieceBoxes = NewBoxes(NBars);

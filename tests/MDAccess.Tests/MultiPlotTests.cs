@@ -91,10 +91,27 @@ namespace MDAccess.Tests
             TestApp.Close(f);
         }
 
+        /// <summary>True when the first piece's colour is drawn inside every page's frame box.</summary>
+        static bool PagesDrawn(frmMain f)
+        {
+            Bitmap b = f.CF.GrpPlt.myBitmap;
+            int c = f.CP.GetColor(f.CP.IGetColorNumber(1)).ToArgb();
+            foreach (MBx B in f.CP.PS.MPP_FrameBox)
+            {
+                int n = 0;
+                for (int x = B.ILeft; x < B.IRight; x += 2)
+                    for (int y = B.ITop; y < B.IBottom; y += 2)
+                        if (b.GetPixel(f.CP.PS.LocBox.ILeft + x, f.CP.PS.LocBox.ITop + y).ToArgb() == c) n++;
+                if (n == 0) return false;
+            }
+            return true;
+        }
+
         [Fact]
         public void MultiPagePlotDrawsPagesSideBySide()
         {
             frmMain f = TestApp.OpenSample();
+            f.Bounds = Screen.PrimaryScreen.WorkingArea;    // Mono maximizes only through a window manager
             Assert.Equal(new[] { "Multi-Page Plot" }, TestApp.Answering(() => TestApp.Call(f, "mnuMultiPagePlots_Click"), m =>
             {
                 if (!(m is frmMPP)) return false;
@@ -105,9 +122,15 @@ namespace MDAccess.Tests
                 return true;
             }));
             PlotSettings PS = f.CP.PS;
+            int n = 0;
             Assert.Equal(2, PS.IMPP);
             Assert.Equal(2, PS.MPP_FrameBox.Length);
             Assert.True(PS.MPP_FrameBox[1].ILeft > PS.MPP_FrameBox[0].ILeft + PS.MPP_FrameBox[0].IWid / 2);
+            Assert.True(PagesDrawn(f));
+            Assert.Equal(2, f.CP.GetPlotNumber(ref n));
+            TestApp.Call(f, "tsbNext_Click");                                   // Next steps by the pages shown
+            Assert.Equal(4, f.CP.GetPlotNumber(ref n));
+            Assert.True(PagesDrawn(f));
             Assert.False(f.bDrawPlotErr);
             TestApp.Close(f);
         }
