@@ -814,9 +814,9 @@ namespace MDAccess
                 for (i = 0; i < iCount; i++)
                 {
                     strFile = SR.ReadLine();
-                    // A name with no drive colon is treated as relative to the default savefile
-                    // directory.
-                    if (!strFile.Contains(":"))
+                    // A name with no drive colon (nor a Linux root) is treated as relative to the
+                    // default savefile directory.
+                    if (!strFile.Contains(":") && !strFile.StartsWith("/"))
                         strFile = MDAGSubs.AddBackSlash(Pref.DefSFDir) + strFile; //Relative Savefile Access
                     if (System.IO.File.Exists(strFile))
                         System.IO.File.Delete(strFile);
