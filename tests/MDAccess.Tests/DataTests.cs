@@ -71,18 +71,6 @@ namespace MDAccess.Tests
         }
 
         /// <summary>
-        /// The main window on the screen, as maximized by the program (a grid plot is copied from
-        /// the screen; Xvfb has no window manager to maximize it).
-        /// </summary>
-        static frmMain Fit(frmMain f)
-        {
-            f.SetBounds(0, 0, 1024, 768);
-            return f;
-        }
-
-        static frmMain Sample() { return Fit(TestApp.OpenSample()); }
-
-        /// <summary>
         /// Types text into a cell of the grid plot and leaves the cell, as the user does with Tab;
         /// returns the database positions of the cell.
         /// </summary>
@@ -108,7 +96,7 @@ namespace MDAccess.Tests
         [Fact]
         public void NewDatabaseFromTheCurrentSelections()
         {
-            frmMain f = Sample();
+            frmMain f = TestApp.OpenSample();
             var ET = f.CP.MD.EleTabs[2];                // Manufacturer: Embraer, then Boeing
             ET.Nse = 0; ET.AddSel(3, 1); ET.AddSel(1, 2);
             f.CP.SetSelections();
@@ -128,7 +116,7 @@ namespace MDAccess.Tests
         [Fact]
         public void NewDatabaseAddingElementsThenTheirValuesInTheGrid()
         {
-            frmMain f = Sample();
+            frmMain f = TestApp.OpenSample();
             var seen = TestApp.Answering(() => TestApp.Call(f, "tsmiNewMDADatabaseFromCurrentAddElements_Click"),
                 On<frmCreateMDAAddElement>(m =>
                 {
@@ -157,7 +145,7 @@ namespace MDAccess.Tests
         [Fact]
         public void NewDatabaseFromScratchThenItsValuesInTheGrid()
         {
-            frmMain f = Fit(TestApp.NewMain());
+            frmMain f = TestApp.NewMain();
             var seen = TestApp.Answering(() => TestApp.Call(f, "mnuNewMDADatabaseFromScratch_Click"),
                 On<frmCreateMDAScratch>(m =>
                 {
@@ -179,7 +167,7 @@ namespace MDAccess.Tests
         [Fact]
         public void NewDatabaseFromExternalData()
         {
-            frmMain f = Fit(TestApp.NewMain());
+            frmMain f = TestApp.NewMain();
             string src = Source(new clsDBAccessInfo { strDbFile = Path.Combine(dir, "Sales.mdb") }).strDbFile;
             var seen = TestApp.Answering(() => TestApp.Call(f, "mnuNewMDAwithoutET_Click"),
                 On<MDA_Creator.frmCreateTable>(m => { C<ComboBox>(m, "cmbTable").Text = "Sales"; Write(m, src); }),
@@ -197,7 +185,7 @@ namespace MDAccess.Tests
         [Fact]
         public void NewDatabaseFromExternalDataThroughTheElementTable()
         {
-            frmMain f = Fit(TestApp.NewMain());
+            frmMain f = TestApp.NewMain();
             string src = Source(new clsDBAccessInfo { strDbFile = Path.Combine(dir, "Sales.mdb") }).strDbFile;
             var seen = TestApp.Answering(() => TestApp.Call(f, "mnuNewMDAwithET_Click"),
                 On<MDA_Creator.frmCreateTable>(m => { C<ComboBox>(m, "cmbTable").Text = "Sales"; Write(m, src); }),
@@ -215,7 +203,7 @@ namespace MDAccess.Tests
         [Fact]
         public void CalculationAddedGivesANewElement()
         {
-            frmMain f = Sample();
+            frmMain f = TestApp.OpenSample();
             var seen = TestApp.Answering(() => TestApp.Call(f, "mnuCalcs_Click"), On<frmCalcs>(m =>
             {
                 C<ComboBox>(m, "cmbDim").SelectedIndex = 1;                 // Manufacturer
@@ -239,7 +227,7 @@ namespace MDAccess.Tests
         [Fact]
         public void DataEditedInTheGridIsWrittenToTheDatabase()
         {
-            frmMain f = Sample();
+            frmMain f = TestApp.OpenSample();
             var seen = TestApp.Answering(() => TestApp.Call(f, "mnuAllowDataGridEditing_Click"),
                 Yes("Plot Type must be Grid Plot"), Yes("Allow Data Editing?"), TestApp.MessageOK);
             Assert.Equal(2, seen.Count);
@@ -256,7 +244,7 @@ namespace MDAccess.Tests
         [Fact]
         public void EditedTitlesAreInTheDatabase()
         {
-            frmMain f = Sample();
+            frmMain f = TestApp.OpenSample();
             var seen = TestApp.Answering(() => TestApp.Call(f, "mnuEditDimElementTitles_Click"),
                 Yes("Edit Element Titles?"), Yes("Closing Plot Forms"), DontSave,
                 On<frmChangeDimElementTitles>(m =>
@@ -267,6 +255,7 @@ namespace MDAccess.Tests
                     TestApp.Click(m, "btnOK");
                 }));
             Assert.Equal("Edit Dimension and Element Titles", seen[seen.Count - 1]);
+            Assert.Single(seen.FindAll(t => t.StartsWith("Closing Plot Form...")));   // asked once as the form closes
             Assert.Empty(f.alPlotForms);
             clsMDA MD = Open(TestApp.SamplePath(f));
             Assert.Equal(new[] { "Maker", "Airbus SE", "Boeing" }, new[] { MD.DimTit[2], MD.Etit(2, 2), MD.Etit(1, 2) });
@@ -277,7 +266,7 @@ namespace MDAccess.Tests
         [Fact]
         public void FactorDataScalesThePlottedValues()
         {
-            frmMain f = Sample();
+            frmMain f = TestApp.OpenSample();
             double v = f.CP.vData[1, 1];
             var seen = TestApp.Answering(() => TestApp.Call(f, "mnuFactorData_Click"), On<frmFactorData>(m =>
             {
@@ -316,7 +305,7 @@ namespace MDAccess.Tests
         [InlineData(DBAccessType.Excel)]
         public void PlotFromATableOrView(int type)
         {
-            frmMain f = Fit(TestApp.NewMain());
+            frmMain f = TestApp.NewMain();
             var DBI = Source(new clsDBAccessInfo { IDatabaseType = type, strDbFile = Path.Combine(dir, "Sales.mdb"), strExcelFile = Path.Combine(dir, "Sales.xls"), strServer = "srv", strDatabase = "Sales" });
             var seen = NewPlotFromTable(f, DBI, null);
             Assert.Equal(new[] { "Creating a New Plot Form...", "Data Source - Table or Query", "Select Data", "Select the Plot Type to Display" }, seen);
@@ -331,7 +320,7 @@ namespace MDAccess.Tests
         [Fact]
         public void ATableThatDoesNotExistReportsFailure()
         {
-            frmMain f = Fit(TestApp.NewMain());
+            frmMain f = TestApp.NewMain();
             var DBI = Source(new clsDBAccessInfo { strDbFile = Path.Combine(dir, "Sales.mdb") });
             var seen = NewPlotFromTable(f, DBI, "No Such Table");
             Assert.StartsWith(": Could not open: " + DBI.strDbFile, seen[2]);
@@ -342,7 +331,7 @@ namespace MDAccess.Tests
         [Fact]
         public void PlotFromASqlQueryThroughANewMdaDatabase()
         {
-            frmMain f = Fit(TestApp.NewMain());
+            frmMain f = TestApp.NewMain();
             Source(new clsDBAccessInfo { IDatabaseType = DBAccessType.SQL_Server, strServer = "srv", strDatabase = "Sales" });
             var seen = TestApp.Answering(() => TestApp.Call(f, "mnuNew_Click"),
                 On<frmOpen>(m => { C<RadioButton>(m, "rbNewPlot").Checked = true; C<RadioButton>(m, "rbSql").Checked = true; TestApp.Click(m, "bOK"); }),
