@@ -121,7 +121,7 @@ namespace MDAccess
 					strNewMDADBName = txtMDAFile.Text;
 					// A bare name with no folder or drive goes into DefMDA_DB_Dir, e.g. "sales"
 					// becomes "C:\sales" before the extension step.
-					if (!strNewMDADBName.Contains("\\") && !strNewMDADBName.Contains(":"))
+					if (!strNewMDADBName.Contains("\\") && !strNewMDADBName.Contains(":") && !strNewMDADBName.StartsWith("/"))
 					{
 						string strName = DefMDA_DB_Dir;
 						if (!strName.EndsWith("\\"))

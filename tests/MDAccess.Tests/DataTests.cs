@@ -122,10 +122,10 @@ namespace MDAccess.Tests
                 {
                     C<ComboBox>(m, "cmbDimension").SelectedIndex = 1;     // Manufacturer
                     C<TextBox>(m, "txtNewElement1").Text = "Comac";
-                    Write(m, "Added");
+                    Write(m, Path.Combine(dir, "Added"));                // a full path, as Browse gives
                 }), Yes("Closing Plot Forms"), DontSave, TestApp.MessageOK);
             Assert.Equal("Select Elements", seen[seen.Count - 1]);
-            string mdb = Path.Combine(f.Pref.DefMDA_DB_Dir, "Added.mdb");
+            string mdb = Path.Combine(dir, "Added.mdb");
             Assert.Equal(mdb, f.CP.MD.FullName.Replace('\\', '/'));
             Assert.Equal(PlotTypeCode.Grid, f.CP.PM.IPTy);
             Assert.Equal(1, f.CP.Nse(2));                               // the grid shows the new element
