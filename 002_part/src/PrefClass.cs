@@ -47,9 +47,9 @@ public class PrefClass
 	{
 		string PrefDir;
 		// The preferences folder sits at the root of the program's drive, e.g. a program in
-		// C:\Apps\MDA uses C:\MDAccess; on Linux, whose root "/" a user cannot write, in the home
-		// folder. If it cannot be created, the path is still used and writing later fails.
-		PrefDir = (Path.DirectorySeparatorChar == '/' ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/" : Path.GetPathRoot(Application.StartupPath)) + "MDAccess";
+		// C:\Apps\MDA uses C:\MDAccess (see DriveRoot). If it cannot be created, the path is still
+		// used and writing later fails.
+		PrefDir = DriveRoot() + "MDAccess";
 		CreateFolder(ref PrefDir, PrefDir);
 		PreferencesFile = PrefDir + "\\MDAPreferences.txt";
 
@@ -57,6 +57,15 @@ public class PrefClass
 
 	}
 
+
+	/// <summary>
+	/// Where the MDAccess folders go: the root of the program's drive; on Linux, whose root "/" a
+	/// user cannot write, the home folder.
+	/// </summary>
+	public static string DriveRoot()
+	{
+		return Path.DirectorySeparatorChar == '/' ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/" : Path.GetPathRoot(Application.StartupPath);
+	}
 
 	/// <summary>
 	/// Must run before Read or Write, because both index into these arrays.

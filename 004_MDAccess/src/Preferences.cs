@@ -1085,7 +1085,7 @@ namespace MDAccess
             // The folders go on the drive the program runs from. For example, a startup path of
             // "C:\Program Files\X" has root "C:\", which gives "C:\MDAccess\PlotSaveFiles". On Linux
             // they go in the home folder, beside the preferences file (PrefClass).
-            string drive = Path.DirectorySeparatorChar == '/' ? Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/" : Path.GetPathRoot(Application.StartupPath);
+            string drive = PrefClass.DriveRoot();
             txtDefSF.Text = drive + "MDAccess\\PlotSaveFiles";
             txtDefEtd.Text = drive + "MDAccess\\EtdSaveFiles";
             txtDefDb.Text = drive + "MDAccess\\MDADatabases";
