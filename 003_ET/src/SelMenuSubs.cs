@@ -4,12 +4,10 @@ namespace ET
 {
 	internal static class SelMenuSubs
 	{
-		/// <summary>Centers the form on the primary screen's working area.</summary>
+		/// <summary>Centers the form on the primary screen (MDAGSubs.Form_Center).</summary>
 		public static void Form_Center(ref Form F)
 		{
-			System.Drawing.Rectangle r = Screen.PrimaryScreen.WorkingArea;
-			F.Left = r.Left + (r.Width - F.Width) / 2;
-			F.Top = r.Top + (r.Height - F.Height) / 2;
+			MDAccess.MDAGSubs.Form_Center(ref F);
 		}
 	}
 }
