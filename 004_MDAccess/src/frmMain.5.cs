@@ -217,6 +217,17 @@ namespace MDAccess
         private void mnuCascade_Click(System.Object sender, System.EventArgs e)
         {
             LayoutMdi(MdiLayout.Cascade);
+            // Mono resizes each form in steps, the last one within the redraw time lapse, so every
+            // form is drawn again at its final size.
+            foreach (frmPlot fPlot in alPlotForms)
+            {
+                double ReDrawTimeLapse = fPlot.GrpPlt.ReDrawTimeLapse;
+                fPlot.GrpPlt.ReDrawTimeLapse = 0;
+                fPlot.GrpPlt.bFormChanged = true;
+                fPlot.GrpPlt.DrawPlots();
+                fPlot.GrpPlt.ReDrawTimeLapse = ReDrawTimeLapse;
+            }
+            SetAndRedrawLastForm();
         }
         #endregion
         #region "PlotTypeMenu"

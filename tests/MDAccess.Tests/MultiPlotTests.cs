@@ -168,6 +168,20 @@ namespace MDAccess.Tests
         }
 
         [Fact]
+        public void CascadeRedrawsEveryFormAtItsSize()
+        {
+            frmMain f = TestApp.OpenSample();
+            f.CF.GrpPlt.ReDrawTimeLapse = 0.1;              // the program's own time lapse, on both forms
+            f.Size = new Size(1300, 1000);                  // room for the plots in the cascaded forms
+            var DBI = new clsDBAccessInfo { IDatabaseType = 1, strDbFile = TestApp.SamplePath(f) };
+            Assert.Empty(TestApp.Answering(() => Assert.True(f.OpenMDAandCreatePlot(DBI, true, null))));
+            TestApp.Call(f, "mnuCascade_Click");
+            foreach (frmPlot p in f.MdiChildren) Assert.Equal(p.ClientSize, p.GrpPlt.myBitmap.Size);
+            Assert.True(RedBars(f, 0, 0, 1, 1));
+            TestApp.Close(f);
+        }
+
+        [Fact]
         public void WindowsCascadeAndTile()
         {
             frmMain f = TestApp.OpenSample();
