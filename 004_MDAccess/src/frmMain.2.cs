@@ -770,6 +770,7 @@ namespace MDAccess
         public void NewForm(int IOpenType, int IDatabaseType)
         {
             AddForm();       // Adds Form, NFms, and new CP
+            frmPlot fNew = CF;
 
 
             // PrmtForFormInfo can change both values by reference. IDatabaseType actually receives
@@ -806,11 +807,15 @@ namespace MDAccess
             }
             else
             {
-                // If the user cancels, types 0 to 2 remove the empty form. A cancelled type 3
-                // keeps it.
+                // If the user cancels, types 0 to 2 remove the empty form. A failed type 3 removes
+                // it unless a cancelled file dialog or a failed restore has removed it already.
                 if (IOpenType <= 2)         // we don't have a plot info...remove empty form
                 {
                     RemoveForm(CF, false);
+                }
+                else if (alPlotForms.Contains(fNew))
+                {
+                    RemoveForm(fNew, false);
                 }
 
                 return;

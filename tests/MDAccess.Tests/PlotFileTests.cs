@@ -92,6 +92,18 @@ namespace MDAccess.Tests
         }
 
         [Fact]
+        public void FailedFormOpenLeavesTheFormsAsTheyWere()
+        {
+            frmMain f = Open();
+            frmPlot current = f.CF;
+            Assert.Equal(new[] { "Select the Form Definition File.", ": " + TestApp.SamplePath(f) + " is not a valid Form Definition File." },
+                TestApp.Answering(() => TestApp.Call(f, "mnuFileOpen_Click"), TestApp.FileAnswer(TestApp.SamplePath(f)), TestApp.MessageOK));
+            Assert.Single(f.alPlotForms);
+            Assert.Same(current, f.CF);
+            TestApp.Close(f);
+        }
+
+        [Fact]
         public void RestoreReadsTheSavedFormBackAndDeleteRemovesItsFiles()
         {
             frmMain f = Open();
