@@ -414,7 +414,8 @@ namespace MDAccess
         {
             Preferences pref = new Preferences(this);
             // Default folder names are filled in only when no preferences file exists, so saved
-            // folders are not overwritten.
+            // folders are not overwritten. The file may have been written since the start.
+            Pref.bPreferencesFileExists = File.Exists(Pref.PreferencesFile);
             if (!Pref.bPreferencesFileExists)
             {
                 pref.SetDefaultFolderNames();

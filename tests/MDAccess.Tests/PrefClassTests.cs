@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace MDAccess.Tests
@@ -53,5 +54,37 @@ namespace MDAccess.Tests
             }
         }
 
+        [Fact]
+        public void PreferencesOpenedAfterTheFirstRunShowAndKeepTheFoldersJustSaved()
+        {
+            string file = new PrefClass().PreferencesFile.Replace('\\', '/');
+            File.Delete(file);                                  // a first run
+            string saves = TestApp.NewFolder();
+            var f = new frmMain();
+            f.Show();
+            Timer timer1 = TestApp.Get<Timer>(f, "timer1");
+            TestApp.Answering(() => TestApp.Pump(() => f.bGlobalInited && !timer1.Enabled, 30000), m =>
+            {
+                if (!(m is Preferences)) return false;
+                TestApp.Get<TextBox>(m, "txtDefSF").Text = saves;
+                TestApp.Click(m, "btnOK");
+                return true;
+            }, TestApp.MessageOK);
+            string shown = null;
+            TestApp.Answering(() => TestApp.Call(f, "mnuPref_Click"), m =>
+            {
+                if (!(m is Preferences)) return false;
+                shown = TestApp.Get<TextBox>(m, "txtDefSF").Text;
+                TestApp.Click(m, "btnOK");
+                return true;
+            }, TestApp.MessageOK);
+            Assert.Equal(saves, shown);
+            PrefClass q = new PrefClass();
+            q.InitKeyWords();
+            q.Read();
+            Assert.Equal(saves, q.DefSFDir);
+            TestApp.Close(f);
+            File.Delete(file);                                  // the next start is a first run again
+        }
     }
 }
