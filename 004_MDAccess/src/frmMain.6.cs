@@ -286,12 +286,17 @@ namespace MDAccess
             }
 
             // CP is cleared so that, in CreateNewMDA, no plot counts as the current plot and any
-            // plot using the source can be removed.
+            // plot using the source can be removed. With no database created it comes back.
+            BasePlot CPBefore = CP;
             CP = null;
 
             if (CreateNewMDA(ref DBI))
             {
                 OpenMDAandCreatePlot(DBI, true, null);
+            }
+            else
+            {
+                CP = CPBefore;
             }
 		}
 

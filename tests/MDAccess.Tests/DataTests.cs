@@ -183,6 +183,16 @@ namespace MDAccess.Tests
         }
 
         [Fact]
+        public void CancelledNewDatabaseLeavesTheCurrentPlot()
+        {
+            frmMain f = TestApp.OpenSample();
+            Assert.Equal(new[] { "Select the Data Source and its Table or Query" }, TestApp.Answering(() => TestApp.Call(f, "mnuNewMDAwithoutET_Click")));
+            TestApp.Answering(() => TestApp.Call(f, "mnuPlotType_Click"), On<PlotType>(m => TestApp.Click(m, "btnPies")), TestApp.MessageOK);
+            Assert.Equal(PlotTypeCode.Pies, f.CP.PM.IPTy);
+            TestApp.Close(f);
+        }
+
+        [Fact]
         public void NewDatabaseFromExternalDataThroughTheElementTable()
         {
             frmMain f = TestApp.NewMain();
