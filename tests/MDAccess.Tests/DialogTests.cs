@@ -190,18 +190,6 @@ namespace MDAccess.Tests
             TestApp.Close(f);
         }
 
-        [Fact]
-        public void AboutShowsTheVersion()
-        {
-            frmMain f = TestApp.NewMain();
-            string ver = null;
-            var seen = TestApp.Answering(() => TestApp.Call(f, "mnuAbout_Click"),
-                m => { ver = C<Label>(m, "lblVersion").Text; m.DialogResult = DialogResult.OK; return true; });
-            Assert.StartsWith("About", seen[0]);
-            Assert.Equal("Version " + typeof(frmMain).Assembly.GetName().Version, ver);
-            TestApp.Close(f);
-        }
-
         /// <summary>Cancelling each dialog, or pressing OK with nothing changed, leaves the plot definition as it was.</summary>
         [Theory]
         [InlineData(false)]

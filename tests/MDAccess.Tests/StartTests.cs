@@ -48,5 +48,17 @@ namespace MDAccess.Tests
             Assert.False(f.bDrawPlotErr);
             TestApp.Close(f);
         }
+
+        [Fact]
+        public void AboutShowsTheVersion()
+        {
+            frmMain f = TestApp.NewMain();
+            string ver = null;
+            var seen = TestApp.Answering(() => TestApp.Call(f, "mnuAbout_Click"),
+                m => { ver = TestApp.Get<Label>(m, "lblVersion").Text; m.DialogResult = DialogResult.OK; return true; });
+            Assert.StartsWith("About", seen[0]);
+            Assert.Equal("Version 2.8.0.0", ver);                     // frmMain.cs's VERSION
+            TestApp.Close(f);
+        }
     }
 }
