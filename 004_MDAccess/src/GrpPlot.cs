@@ -1014,8 +1014,8 @@ namespace MDAccess
 			// Only a .pff name gives a heading. Any other name leaves the heading empty.
 			if (sFormFile.ToLower().EndsWith(".pff"))
 				sHeading = sFormFile.Substring(0, sFormFile.Length - 4);
-			if (sHeading.Contains("\\"))
-				sHeading = sHeading.Substring(sFormFile.LastIndexOf("\\") + 1);
+			if (sHeading.Contains("\\") || sHeading.Contains("/"))
+				sHeading = sHeading.Substring(sFormFile.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 			
 			// The plot number is shown only when the form holds more than one plot.
 			if (Plots.Count > 1)

@@ -87,6 +87,7 @@ namespace MDAccess.Tests
             Assert.Equal(2, f.CP.PS.ISortPieces);
             Assert.Equal(nse, Nse(f.CP));
             Assert.Equal("Savefile Location: " + sf + ".pff", TestApp.Get<StatusBar>(f, "sb").Panels[0].Text);
+            Assert.Equal("form", f.CF.Text);                    // titled by the file's name alone
             Assert.False(f.bDrawPlotErr);
             TestApp.Close(f);
         }
