@@ -390,6 +390,7 @@ public class PrefClass
                         DefMDADBI.strDatabase = DefMDASqlServerDatabase;
                         break;
                     case "/DefMDAAccessDatabase=":
+                        DefMDAAccessDatabase = Valu;
                         DefMDADBI.strDbFile = Valu;
                         break;
                     case "/Etd_SaveFile_Directory=":
