@@ -3636,7 +3636,7 @@ namespace ET
 						int tempRefParam = 0;
 						SelectLVwTV(ref Pos, ref tempRefParam);
 					}
-					else
+					else if (tvAvl.SelectedNode != null)
 					{
 						tempnode = (MDGenSubs.clsPNode)PNodes[tvAvl.SelectedNode.Tag.ToString()];
 						// A non-leaf with key 1 means select everything.
