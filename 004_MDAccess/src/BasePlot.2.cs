@@ -428,10 +428,10 @@ namespace MDAccess {
             if (dblDataMaxValu2 > dblDataMaxValuTotal) {
                 dblDataMaxValuTotal = dblDataMaxValu2;
             }
-            // This compares the second scale's minimum against the running total maximum, so the
-            // total can take the larger of the two minimums as its maximum.
-            if (dblDataMinValu2 > dblDataMaxValuTotal) {
-                dblDataMaxValuTotal = dblDataMinValu2;
+            // This compares the second scale's minimum against the running total minimum, so the
+            // total takes the smaller of the two minimums as its minimum.
+            if (dblDataMinValu2 < dblDataMinValuTotal) {
+                dblDataMinValuTotal = dblDataMinValu2;
             }
         }
         public void SetMaxMinValue(double dblMin, double dblMax, int I1, int I2) {
