@@ -557,10 +557,10 @@ namespace MDAccess
             XAxA += (int)PS.FrameBox.ILeft;
             XAxB += (int)PS.FrameBox.ILeft;
 
-            // This uses the field IZAxis, not the parameter, so on scale 2 the ends are placed
-            // from the scale 1 axis, while the mean marker uses the parameter.
-            YAxA = this.IZAxis - YAxA;
-            YAxB = this.IZAxis - YAxB;
+            // This uses the IZAxis parameter, so the ends are placed from the same axis as the
+            // mean marker.
+            YAxA = IZAxis - YAxA;
+            YAxB = IZAxis - YAxB;
 
             // m is converted from per pixel to per group width only after YPos1 and YPos2 have
             // used the per-pixel value.
