@@ -27,6 +27,7 @@ namespace MDAccess
 			int mHeight = 0;
 			int IIUV = 0;
 			int IIOV = 0;
+			Array vDataSaved = null;
 
 
 			L = 1;
@@ -65,6 +66,7 @@ namespace MDAccess
 				fontLegColor = PS.fntLegend.foreColor;
 				if (PS.ITabular == 3)
 				{
+					vDataSaved = (Array)vData.Clone();
 					L = 1;
 					while (L <= NBars)
 					{
@@ -101,7 +103,8 @@ namespace MDAccess
 								// This scales the stored data in place, dividing by 10 once for
 								// each dropped digit. Every later Str_vData and vData test in this
 								// draw sees the scaled value, and the row title gets a "(000…)"
-								// suffix so the reader can tell the values were scaled.
+								// suffix so the reader can tell the values were scaled. The
+								// unscaled values are put back at the end of the draw.
 								vData[L, I] = vData[L, I] / 10;
 								N++;
 							}
@@ -597,6 +600,10 @@ namespace MDAccess
 					PS.fntLegend.foreColor = fontLegColor;
 					I++;
 				}
+				if (vDataSaved != null)
+				{
+					Array.Copy(vDataSaved, vData, vDataSaved.Length);
+				}
 			}
 		}
 		public void DrawAnnotations()
@@ -692,7 +699,7 @@ namespace MDAccess
 			// on each side. If it finds none, ILeft stays at the midpoint.
 			ILeft = strTitlI.Length / 2;
 			IRight = ILeft / 2;
-			for (int k = 0; k <= IRight; k++)
+			for (int k = 0; k <= IRight && k < strTitlI.Length; k++)
 			{
 				if (strTitlI.Substring(ILeft - k, 1) == " ")
 				{
