@@ -489,19 +489,19 @@ namespace MDAccess
             else
                 if (IRel == 1) { ICurrentX = ILeft; ICurrentY = ITop; }
                 else
-                    if (IRel == 2) { ICurrentX = ILeft - mFont.Height / 2; ICurrentY = ITop; }
+                    if (IRel == 2) { ICurrentX = ILeft - mFont.Height / 2; ICurrentY = ITop + ITitleWid; }
                     else
-                        if (IRel == 3) { ICurrentX = ILeft - mFont.Height / 2; ICurrentY = ITop - ITitleWid; }
+                        if (IRel == 3) { ICurrentX = ILeft - mFont.Height / 2; ICurrentY = ITop; }
                         else
                             if (IRel == 4) { ICurrentX = ILeft - mFont.Height; ICurrentY = ITop + ITitleWid / 2; }
                             else
                                 if (IRel == 5) { ICurrentX = ILeft; ICurrentY = ITop + ITitleWid / 2; }
                                 else
-                                    if (IRel == 6) { ICurrentX = ILeft - mFont.Height / 2; ICurrentY = ITop - ITitleWid / 2; }
+                                    if (IRel == 6) { ICurrentX = ILeft - mFont.Height / 2; ICurrentY = ITop + ITitleWid / 2; }
                                     else
-                                        if (IRel == 7) { ICurrentX = ILeft - mFont.Height; ICurrentY = ITop - ITitleWid; }
+                                        if (IRel == 7) { ICurrentX = ILeft - mFont.Height; ICurrentY = ITop; }
                                         else
-                                            if (IRel == 8) { ICurrentX = ILeft - mFont.Height; ICurrentY = ITop; }
+                                            if (IRel == 8) { ICurrentX = ILeft - mFont.Height; ICurrentY = ITop + ITitleWid; }
 
             int iBackColorShadeto = mFont.bBackColorShadeto ? 1 : 0;
             int iBackColorTransparent = mFont.bBackColorTransparent ? 0 : 1;
