@@ -145,12 +145,19 @@ namespace MDAccess
 
         // An image fill overrides every brush chosen above, but only when image fills are enabled,
         // the dimension on axis 1 has an image location field, and a file name was passed.
+        Image fillImage = null;
         if ((PS.bUseImagePPFill) && (MD.DB.DimTables[PS.IAxisDim[1]].Image_LocationFieldPos > 0) && (ImageFile.Length > 0))
         {
-          mBrush = new TextureBrush(Bitmap.FromFile(ImageFile));
+          fillImage = Bitmap.FromFile(ImageFile);
+          mBrush = new TextureBrush(fillImage);
         }
 
         PS.PlotObj.FillPolygon(mBrush, mPnts);
+        if (fillImage != null)
+        {
+          mBrush.Dispose();
+          fillImage.Dispose();
+        }
       } // IFill <> 0
 
       // The outline is drawn after the fill so that the fill does not cover the border. It is also
