@@ -126,9 +126,9 @@ namespace MDAccess
 				return true;
 			}
 
-			// LastIndexOf means a value containing '=' is cut at its last '=' rather than its
-			// first.
-			P = strLn.LastIndexOf("=");
+			// IndexOf means the keyword ends at the first '=', so a value may itself contain
+			// '='.
+			P = strLn.IndexOf("=");
 			if (strLn.Substring(0, 1) == "/" && P != 0)
 			{
 				kw = strLn.Substring(0, P + 1);
