@@ -301,7 +301,7 @@ namespace MDAccess
                                 {
                                     NSESet(PS.IAxisDim[2], Nse(PS.IAxisDim[2]) + 1);
                                     IseSet(Nse(PS.IAxisDim[2]), PS.IAxisDim[2], i);
-                                    IsefSet(Ise(i, PS.IAxisDim[2]), PS.IAxisDim[2], 1);
+                                    IsefSet(i, PS.IAxisDim[2], 1);
                                     SetSelections();
                                     if (Nse(PS.IAxisDim[2]) == 3)
                                         break;
