@@ -180,8 +180,8 @@ namespace MDAccess
                 }
                 useValue = vData[I, IDataColI];
                 // A cell is the first break whose upper edge is at or above the value. Values
-                // above the last edge keep the index from the previous item, since II and JJ are
-                // not reset.
+                // above the last edge go to the last cell.
+                JJ = PS.NCETVertBreaks - 1;
                 for (G = 1; G <= PS.NCETVertBreaks; G++)
                 {
                     if (useValue <= ScalStr + ScalIncr * G)
@@ -191,6 +191,7 @@ namespace MDAccess
                     }
                 }
                 useValue = vData[I, IDataColII];
+                II = PS.NCETHorzBreaks - 1;
                 for (G = 1; G <= PS.NCETHorzBreaks; G++)
                 {
                     if (useValue <= ScalStr2 + ScalIncr2 * G)
