@@ -575,7 +575,7 @@ namespace MDAccess
             dblDataMaxValuTotal = dblDataMaxValu;
             dblDataMinValuTotal = dblDataMinValu;
             if (dblDataMaxValu2 > dblDataMaxValuTotal) { dblDataMaxValuTotal = dblDataMaxValu2; }
-            if (dblDataMinValu2 > dblDataMaxValuTotal) { dblDataMaxValuTotal = dblDataMinValu2; }
+            if (dblDataMinValu2 < dblDataMinValuTotal) { dblDataMinValuTotal = dblDataMinValu2; }
         }               // GetDataMaxMin
         /// <summary>
         /// Returns the number of decimal places for a value. Callers pass intScale 0 when the
@@ -1641,7 +1641,7 @@ namespace MDAccess
                         {
                             fMain.CP.PS.bDataEditingOn = false;
                         }
-                        else { fMain.CP.PS.bRowGroupsOn = false; fMain.CP.PS.bColumnGroupsOn = false; }
+                        else { fMain.CP.PS.bRowGroupsOn = false; fMain.CP.PS.bColumnGroupsOn = false; ReadData(); }
                     }
                 }
                 TabularGrid();
@@ -1742,7 +1742,7 @@ namespace MDAccess
                 // cleared and a new table is started.
                 if (fMain.CP.PS.bGridCrossTab)
                 {
-                    for (int CDM = DT.Columns.Count - 1; CDM >= 0; CDM--)
+                    for (int CDM = DT.Columns.Count - 1; CDM >= 0 && (MD.DBG == null || DT != MD.DBG.DT); CDM--)
                     {
                         DT.Columns.RemoveAt(CDM);
                     }
