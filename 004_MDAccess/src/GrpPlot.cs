@@ -300,6 +300,7 @@ namespace MDAccess
 		
 			catch (Exception ex)
 			{
+				bDrawing = false;
 				MessageBox.Show("Problem with the Group Plot: " + ex.Message );
 			}
 
@@ -1229,13 +1230,14 @@ namespace MDAccess
 					if (!strFileA.Contains(":") && !strFileA.StartsWith("/"))
 						strFileA = fMain.Pref.DefSFDir.AddBackSlash() + strFileA;
 
-					GetPlot(IPlt).PM.strSaveFile = strFileA;
+					fMain.CP.PM.strSaveFile = strFileA;
 
 
 
 
-					// The five settings lines are read only when the .Def file restores.
-					if (GetPlot(IPlt).RestorePlotDef(ref GetPlot(IPlt).PM.strSaveFile))
+					// The five settings lines are applied only when the .Def file restores, and
+					// skipped otherwise.
+					if (fMain.CP.RestorePlotDef(ref fMain.CP.PM.strSaveFile))
 					{
 						// reset the Datbase Type menu item to reflect the Restored PDF
 						fMain.CnvtPlotTo(fMain.CP , fMain.CP.PS.ICnvtToIPTy);
@@ -1248,6 +1250,8 @@ namespace MDAccess
 					}
 					else
 					{
+						for (int K = 0; K < 5; K++)
+							sr.ReadLine();
 						// When the .Def file fails to restore and this is the only plot, the whole
 						// form is removed and the restore fails.
 						if (!DeleteCurrentPlot(false))
