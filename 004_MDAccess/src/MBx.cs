@@ -92,8 +92,9 @@ namespace MDAccess
                 // The image is drawn only when the file exists and IFill is 1. Otherwise only the
                 // outline below can appear.
                 if (File.Exists(strPictureFile) && IFill == 1) 
-                { CP.PS.PlotObj.DrawImage(
-                        System.Drawing.Image.FromFile(strPictureFile),
+                { using (System.Drawing.Image img = System.Drawing.Image.FromFile(strPictureFile))
+                  CP.PS.PlotObj.DrawImage(
+                        img,
                         CP.PS.LocBox.ILeft + ILeft,
                         CP.PS.LocBox.ITop + ITop,
                         this.IWid, this.IHeight); 
@@ -222,10 +223,10 @@ namespace MDAccess
             if (OldContainerBox.IWid > 0)
             { IWid = (int) ((double) IWid /
                 (double) OldContainerBox.IWid * NewContainerBox.IWid); }
-            if (OldContainerBox.ILeft > 0)
+            if (OldContainerBox.IWid > 0)
  	         { ILeft = (int) ((double) ILeft /
                  (double) OldContainerBox.IWid * NewContainerBox.IWid); }
-            if (OldContainerBox.ITop > 0)
+            if (OldContainerBox.IHeight > 0)
  	         { ITop = (int) ((double) ITop /
                  (double) OldContainerBox.IHeight * NewContainerBox.IHeight); }
         }
