@@ -330,6 +330,8 @@ namespace MDAccess {
 			XAxisBox = new MBx(P);
 			Scale1Box = new MBx(P);
 			Scale2Box = new MBx(P);
+			MainTitleBox = new MBx(P);
+			FootnoteBox = new MBx(P);
 			// The scale boxes start switched off. A box is only in use for a scale once it is
 			// turned back on, so a plot with no scale (IScale 0) never draws either one.
 			Scale1Box.bOff = true;
