@@ -1021,7 +1021,7 @@ namespace MDAccess
             Pref.IPalette = cmbPalette.SelectedIndex;
             Pref.bSetNoFit = chkChangeOnNoFit.Checked;
             Pref.bUseDefSqlDataSource = chkUseDefSqlDataSource.Checked;
-            GetDefSqlDataSourceDBI();
+            if (!GetDefSqlDataSourceDBI() && Pref.bUseDefSqlDataSource) return;
             GetDefMDADBI();
             // Write comes before Read, so the copy destinations below use the values just saved
             // and reloaded.
