@@ -54,9 +54,11 @@ namespace ChartItDB
 				{
 					// The picture is opened only to read its size; if the file does not exist, the
 					// width and height from the last draw are kept.
-					Image img = Image.FromFile(Box.strPictureFile);
-					Box.IWid = img.Width;
-					Box.IHeight = img.Height;
+					using (Image img = Image.FromFile(Box.strPictureFile))
+					{
+						Box.IWid = img.Width;
+						Box.IHeight = img.Height;
+					}
 				}
 			}
 			// Any IPosition other than 1 or 2 leaves the box where it was last placed.
@@ -80,9 +82,9 @@ namespace ChartItDB
 			}
 			else if (IPosition == 2) //Bottom
 			{
-				// Bottom placement subtracts the font height, not Box.IHeight, so a picture box
-				// taller than the text runs below the margin.
-				Box.ITop = basePlot.PS.InternalMarginBox.IBottom - fntCls.Height;
+				// Bottom placement subtracts the box height, so the whole box sits above the
+				// bottom margin.
+				Box.ITop = basePlot.PS.InternalMarginBox.IBottom - Box.IHeight;
 				if (IPosLRC == 2) //Center
 				{
 					Box.ILeft = (basePlot.PS.PlotBox.IWid - Box.IWid) / 2;
