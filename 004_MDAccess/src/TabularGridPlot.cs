@@ -304,7 +304,7 @@ namespace MDAccess
 
                         if (PS.ITabular == 3)
                         {
-                            vInString = DT.Rows[j][i].ToString();
+                            vInString = (j >= 1 && j <= NBars && i <= NBGrps && iZerosArr[j] > 0) ? Str_vData(j, i) : DT.Rows[j][i].ToString();
 
                             // Right-aligns each value at the column center plus half the widest
                             // value, so decimals line up.
