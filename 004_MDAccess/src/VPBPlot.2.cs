@@ -414,9 +414,9 @@ namespace MDAccess
                 }
                 else if (ScalEnd < 0 && SumMaxNeg > ScalEnd)
                 {
-                    if (Value < ScalEnd)
+                    if (SumMaxNeg + Value < ScalEnd)
                     {
-                        Value -= (ScalEnd - SumMaxPos);
+                        Value -= (ScalEnd - SumMaxNeg);
                         return;
                     }
                     else
