@@ -419,9 +419,9 @@ namespace MDAccess
                 }
                 else if (ScalEnd < 0 && Portion1 > ScalEnd)
                 {
-                    if (Value < ScalEnd)
+                    if ((Portion1 + Value) < ScalEnd)
                     {
-                        Value = Value - (ScalEnd - Portion2);
+                        Value = Value - (ScalEnd - Portion1);
                     }
                     else
                     {
