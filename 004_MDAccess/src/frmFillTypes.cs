@@ -15,6 +15,7 @@ namespace MDAccess
         Graphics GrphObj;
         Pen mpen;
         int IOrder;
+        int HoldFillStyleGroup;
 
         /// <summary>
         /// Keeps a working copy of the order so Cancel leaves PS.FillTypeOrd untouched; OK writes
@@ -25,6 +26,7 @@ namespace MDAccess
             InitializeComponent();
             fMain = fMainI;
             PS = fMain.CP.PS;
+            HoldFillStyleGroup = PS.IFillStyleGroup;
 
             chkUseFillTypes.Checked = PS.bUseFillTypes;
             chkFillTypesBlack.Checked = PS.bFillTypesBlack;
@@ -348,6 +350,7 @@ namespace MDAccess
 
         private void btnCancel_Click(object sender, System.EventArgs e)
         {
+            PS.IFillStyleGroup = HoldFillStyleGroup;
             this.DialogResult = DialogResult.Cancel;
             this.Close();
         }
@@ -360,8 +363,8 @@ namespace MDAccess
 
         private void cmbFillStyleGroup_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The group goes into PS as soon as the selection changes, not in btnOK_Click.
-            // SetupFills reads it from PS.
+            // The group goes into PS as soon as the selection changes, not in btnOK_Click;
+            // btnCancel_Click puts the original back. SetupFills reads it from PS.
             PS.IFillStyleGroup = cmbFillStyleGroup.SelectedIndex;
             SetupFills();
             Refresh();
