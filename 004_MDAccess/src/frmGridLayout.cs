@@ -19,6 +19,8 @@ namespace MDAccess
         /// ignore the selections made while the lists are filled and restored.
         /// </summary>
         private bool bLoaded;
+        private bool bRowGroupsOnAtLoad;
+        private bool bColumnGroupsOnAtLoad;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnHelp;
         private System.Windows.Forms.Button btnMeasuresRemove;
@@ -68,6 +70,8 @@ namespace MDAccess
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            this.fMain.CP.PS.bRowGroupsOn = this.bRowGroupsOnAtLoad;
+            this.fMain.CP.PS.bColumnGroupsOn = this.bColumnGroupsOnAtLoad;
             base.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             base.Close();
         }
@@ -293,7 +297,7 @@ namespace MDAccess
                         this.intAxisDim[5] = 0;
                         this.cmbColumnGroups.Enabled = false;
                         this.cmbColumnGroups.SelectedIndex = -1;
-                        this.intAxisDim[3] = 0;
+                        this.intAxisDim[4] = 0;
                         this.chkColumnGroups.Enabled = false;
                     }
                     else if (this.NDimAvl == 4)
@@ -360,9 +364,9 @@ namespace MDAccess
                 // keeps its previous dimension.
                 if (this.fMain.MD.IsMDA || !(this.cmbColumnGroups.SelectedIndex == (this.cmbColumnGroups.Items.Count - 1)))
                 {
-                    // An empty slot first takes a free dimension, so a combo displaced below gets
-                    // a real index instead of -1.
-                    if (this.intAxisDim[4] == 0)
+                    // An empty or "None" slot first takes a free dimension, so a combo displaced
+                    // below gets a real index.
+                    if ((this.intAxisDim[4] == 0) || (this.intAxisDim[4] > this.NDimAvl))
                     {
                         this.intAxisDim[4] = this.UnusedDim();
                     }
@@ -393,12 +397,16 @@ namespace MDAccess
 
         private void cmbPages_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Same swap rule as the column group combo. There is no empty-slot fallback here, so a
-            // displaced combo receives intAxisDim[5] - 1, which is -1 when pages had no dimension.
+            // Same swap rule as the column group combo. An empty or "None" slot first takes a free
+            // dimension, so a displaced combo receives a real index.
             if (this.bLoaded && (this.cmbPages.SelectedIndex != -1))
             {
                 if (this.fMain.MD.IsMDA || !(this.cmbPages.SelectedIndex == (this.cmbPages.Items.Count - 1)))
                 {
+                    if ((this.intAxisDim[5] == 0) || (this.intAxisDim[5] > this.NDimAvl))
+                    {
+                        this.intAxisDim[5] = this.UnusedDim();
+                    }
                     if (this.cmbPlotPieces.SelectedIndex == this.cmbPages.SelectedIndex)
                     {
                         this.cmbPlotPieces.SelectedIndex = this.intAxisDim[5] - 1;
@@ -478,7 +486,7 @@ namespace MDAccess
             {
                 if (this.fMain.MD.IsMDA || !(this.cmbRowGroups.SelectedIndex == (this.cmbRowGroups.Items.Count - 1)))
                 {
-                    if (this.intAxisDim[3] == 0)
+                    if ((this.intAxisDim[3] == 0) || (this.intAxisDim[3] > this.NDimAvl))
                     {
                         this.intAxisDim[3] = this.UnusedDim();
                     }
@@ -516,6 +524,8 @@ namespace MDAccess
         {
             // The Checked setters below raise CheckedChanged, so the group handlers run here while
             // bLoaded is false and NDimAvl is still 0.
+            this.bRowGroupsOnAtLoad = this.fMain.CP.PS.bRowGroupsOn;
+            this.bColumnGroupsOnAtLoad = this.fMain.CP.PS.bColumnGroupsOn;
             if (this.fMain.CP.PS.IDropData == 1)
             {
                 this.chkDropZeroData.Checked = true;
