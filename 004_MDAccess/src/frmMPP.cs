@@ -83,13 +83,13 @@ namespace MDAccess
         private void btnOK_Click(object sender, EventArgs e)
         {
             // Nothing is written to PS before OK, so Cancel leaves the settings unchanged.
-            this.PS.NMPPHorz = cmbNPPHorz.SelectedIndex + 1;
-            this.PS.NMPPVert = cmbNPPVert.SelectedIndex + 1;
+            if (cmbNPPHorz.SelectedIndex >= 0) this.PS.NMPPHorz = cmbNPPHorz.SelectedIndex + 1;
+            if (cmbNPPVert.SelectedIndex >= 0) this.PS.NMPPVert = cmbNPPVert.SelectedIndex + 1;
             // When multi-page is on, IMPP holds the total page count, so 3 across by 2 down stores
             // 6; off stores 0, which the constructor reads back as off.
             this.PS.IMPP = rbMPPOn.Checked ? this.PS.NMPPHorz * this.PS.NMPPVert : 0;
-            this.PS.InternalMargin = cmbOuterInternalMargin.SelectedIndex;
-            this.PS.InnerInternalMargin = cmbInnerInternalMargin.SelectedIndex;
+            if (cmbOuterInternalMargin.SelectedIndex >= 0) this.PS.InternalMargin = cmbOuterInternalMargin.SelectedIndex;
+            if (cmbInnerInternalMargin.SelectedIndex >= 0) this.PS.InnerInternalMargin = cmbInnerInternalMargin.SelectedIndex;
 
             this.PS.bAnnoContaining = rbContaining.Checked;
 
