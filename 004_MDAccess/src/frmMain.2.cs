@@ -117,10 +117,20 @@ namespace MDAccess
             CF.GrpPlt.NewPlot(3, 0);       // Get base stuff to open setup plot for database infor
             CP.PM.DBI = DBI;
 
-            // If the setup fails or is cancelled, the form is removed without being disposed.
+            // If the setup fails or is cancelled, a new form is removed without being disposed.
+            // On an existing form only the setup plot is removed.
             if (OpenMDASetupPlot(bShowDefaultPlot) == false)
             {
-                RemoveForm(CF, false);
+                if (curfPlot == null)
+                {
+                    RemoveForm(CF, false);
+                }
+                else
+                {
+                    CF.GrpPlt.Plots.Remove(CP);
+                    if (CF.GrpPlt.Plots.Count > 0)
+                        CP = (BasePlot)CF.GrpPlt.GetPlot(CF.GrpPlt.Plots.Count - 1);
+                }
                 return false;
             }
 
