@@ -431,14 +431,14 @@ namespace MDAccess  //CHECKED MAP - 07/28/09
             string sButtonName = "None";
             Point point;
 
-            // The point is in form client coordinates, compared directly with each item's
-            // ContentRectangle.
+            // The point is in form client coordinates; IsPointInRec offsets each item's Bounds,
+            // which are toolbar coordinates, by the toolbar's position.
             point = PointToClient(Cursor.Position);
             for (int j = 0; j < tsMain.Items.Count; j++)
             {
                 // Items with no Tag are skipped, so separators and untagged items never produce a
                 // hint and leave sButtonName as "None".
-                if (IsPointInRec(point, tsMain.Items[j].ContentRectangle) && tsMain.Items[j].Tag != null)
+                if (IsPointInRec(point, tsMain.Items[j].Bounds) && tsMain.Items[j].Tag != null)
                 {
                     sButtonName = tsMain.Items[j].Tag.ToString();
                     // The first match wins; the item is also selected so it highlights as the hint
