@@ -98,6 +98,11 @@ namespace MDAccess
 
         private void mnuDeletePlot_Click(System.Object sender, System.EventArgs e)
         {
+            if (CF == null)
+            {
+                MessageBox.Show("No Plot Form is currently active.", "No Plot Form active.", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             if (CF.GrpPlt.DeleteCurrentPlot(true))
             {
                 PlotChanged("Plot Deleted: Plot " + CP.PM.IPlt.ToString());
