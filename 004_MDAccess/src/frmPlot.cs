@@ -429,6 +429,7 @@ namespace MDAccess
             this.pPDim7ToolStripMenuItem.Name = "pPDim7ToolStripMenuItem";
             this.pPDim7ToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.pPDim7ToolStripMenuItem.Text = "PPDim7";
+            this.pPDim7ToolStripMenuItem.Click += new System.EventHandler(this.pPDim1ToolStripMenuItem_Click);
             // 
             // legendFontToolStripMenuItem
             // 
