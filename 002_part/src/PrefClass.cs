@@ -129,9 +129,9 @@ public class PrefClass
 			return false;
 		}
 
-		// The keyword runs up to and including the last "=", and the value is everything after it.
-		// A line ending in "=" gives an empty value.
-		I = SRLine.LastIndexOf("=");
+		// The keyword runs up to and including the first "=", and the value, which may itself
+		// contain "=", is everything after it. A line ending in "=" gives an empty value.
+		I = SRLine.IndexOf("=");
 		if (SRLine.StartsWith("/") && I > 0)
 		{
 			Keyword = SRLine.Substring(0, (I + 1));
