@@ -45,8 +45,8 @@ namespace MDAccess
 			e = AverageY + (XPos - AverageX) * c;
             indl += PS.FrameBox.ITop;
             int iEnd = XPos + PS.FrameBox.ITop;
-			x1 = this.IZAxis + y1;
-			x2 = this.IZAxis + y2;
+			x1 = IZAxis + y1;
+			x2 = IZAxis + y2;
 			// The slope is scaled to value per group, not value per pixel, for the label.
 			c *= IBGrpW;
 			StrLine = LineTitle + " Slope = " + StrD(c, GetNumDecPlaces(c, IScale, 0, 0));
