@@ -386,7 +386,7 @@ namespace MDAccess
                                     {
                                     NSESet(PS.IAxisDim[2], Nse(PS.IAxisDim[2]) + 1);
                                     IseSet(Nse(PS.IAxisDim[2]), PS.IAxisDim[2], I);
-                                    IsefSet(Ise(I, PS.IAxisDim[2]), PS.IAxisDim[2], 1);
+                                    IsefSet(I, PS.IAxisDim[2], 1);
                                     SetSelections(); break;
                                     }
                                 }
