@@ -63,7 +63,7 @@ namespace DbStandIn
                 SqliteFunction.RegisterFunction(typeof(FormatFunction));
                 bFunctionsRegistered = true;
             }
-            var cn = new SqliteConnection("Data Source=" + f + ";Version=3");
+            var cn = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = f, Version = 3 }.ConnectionString);
             cn.Open();
             return cn;
         }
