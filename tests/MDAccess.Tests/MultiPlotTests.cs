@@ -67,6 +67,23 @@ namespace MDAccess.Tests
         }
 
         [Fact]
+        public void PlotFormOpensWithTheOtherPlotsWhenOnePlotsDefinitionIsMissing()
+        {
+            frmMain f = TwoPlots();
+            TestApp.Answering(() => TestApp.Call(f, "mnuAddPlot_Click"), m => Press(m, typeof(frmOpen), "bOK"),
+                TestApp.FileAnswer(TestApp.SamplePath(f)), m => Press(m, typeof(PlotType), "btnOK"));
+            f.CP.PS.LocBox.PerOffLeft = 0.1;                // the third plot's place
+            Assert.Empty(TestApp.Answering(() => TestApp.Call(f, "mnuFormSave_Click"), TestApp.FileAnswer("three.pff")).FindAll(s => s.Contains(":")));
+            File.Delete(Path.Combine(f.Pref.DefSFDir, "three.Def1"));
+            TestApp.Call(f, "mnuClose_Click");
+            TestApp.Answering(() => TestApp.Call(f, "mnuFileOpen_Click"), TestApp.FileAnswer("three.pff"), TestApp.MessageOK);
+            Assert.Equal(2, f.CF.GrpPlt.Plots.Count);
+            Assert.Equal(0.1, f.CP.PS.LocBox.PerOffLeft);
+            Assert.StartsWith("three - ", f.CF.Text);
+            TestApp.Close(f);
+        }
+
+        [Fact]
         public void UserDefinedPositionsPutThePlotsInColumnsAndTheMouseBandPlacesOne()
         {
             frmMain f = TwoPlots();

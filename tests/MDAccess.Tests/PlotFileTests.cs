@@ -52,6 +52,23 @@ namespace MDAccess.Tests
             TestApp.Close(f);
         }
 
+        [Fact]
+        public void PlotDefinitionOfADatabaseWithAnEqualsSignInItsNameOpensThatDatabase()
+        {
+            frmMain f = TestApp.NewMain();
+            string mdb = Path.Combine(f.Pref.DefMDA_DB_Dir, "Jets=7yr.mdb");
+            File.Copy(TestApp.SamplePath(f), mdb);
+            var DBI = new MDGenSubs.clsDBAccessInfo { IDatabaseType = 1, strDbFile = mdb };
+            Assert.Empty(TestApp.Answering(() => Assert.True(f.OpenMDAandCreatePlot(DBI, true, null)), TestApp.MessageOK));
+            string def = Path.Combine(f.Pref.DefSFDir, "eq.Def");
+            f.CP.SavePlotDef(def, false);
+            TestApp.Answering(() => TestApp.Call(f, "mnuOpenPlotDef_Click"), TestApp.FileAnswer(def), TestApp.MessageOK);
+            Assert.Equal(2, f.alPlotForms.Count);
+            Assert.Equal(mdb, f.CP.PM.DBI.strDbFile);
+            Assert.False(f.bDrawPlotErr);
+            TestApp.Close(f);
+        }
+
         /// <summary>Saves the plot form through File/Save as name, in the save folder.</summary>
         static void Save(frmMain f, string name)
         {

@@ -23,7 +23,7 @@ namespace MDAccess.Tests
                 p.DefTmpDir = dir + "\\Tmp"; p.DefEtdDir = dir + "\\Etd"; p.DefDataSourceDir = dir + "\\Src";
                 p.DefPicturesDir = dir + "\\Pics";
                 p.DefMDASqlServerServer = "srv1"; p.DefMDASqlServerDatabase = "mdadb";
-                p.DefMDAAccessDatabase = dir + "\\Db\\Sales.mdb"; p.DefMDADBI.IDatabaseType = 2;
+                p.DefMDAAccessDatabase = dir + "\\Db\\Sales=2020.mdb"; p.DefMDADBI.IDatabaseType = 2;
                 p.IPalette = 3; p.bSetNoFit = true; p.bUseDefSqlDataSource = true;
                 p.DefSDSDBI.IDatabaseType = 2; p.DefSDSDBI.strServer = "srv2"; p.DefSDSDBI.strDatabase = "Orders";
                 p.DefSDSDBI.strUsername = "ann"; p.DefSDSDBI.strPassword = "pw=1"; p.DefSDSDBI.IAuthType = 2;
@@ -42,6 +42,7 @@ namespace MDAccess.Tests
                 Assert.True(q.bSetNoFit);
                 Assert.Equal(new object[] { "srv1", "mdadb", p.DefMDAAccessDatabase, 2 },
                     new object[] { q.DefMDADBI.strServer, q.DefMDADBI.strDatabase, q.DefMDADBI.strDbFile, q.DefMDADBI.IDatabaseType });
+                Assert.Equal(p.DefMDAAccessDatabase, q.DefMDAAccessDatabase);       // what Preferences shows and saves again
                 Assert.True(q.bUseDefSqlDataSource);
                 MDGenSubs.clsDBAccessInfo a = p.DefSDSDBI, b = q.DefSDSDBI;
                 Assert.Equal(new object[] { a.IDatabaseType, a.strDbFile, a.strServer, a.strDatabase, a.strUsername, a.strPassword, a.IAuthType, a.strDefQuery, a.strExcelFile },
