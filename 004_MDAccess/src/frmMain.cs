@@ -81,7 +81,7 @@ public partial class frmMain : Form
 
 	/// <summary>
 	/// MaxMarkTypes is static and is read here during field initialization, so this array takes
-	/// whatever value the field holds at that moment (set in frmMain.6.cs).
+	/// whatever value the field holds at that moment (set in frmMain.ToolbarAndNewDatabases.cs).
 	/// </summary>
 	public string[] MarkText = new string[MaxMarkTypes];
 
