@@ -440,4 +440,4 @@ namespace ChartItDB
 			}
 		}
 	} // End ClassHBarplot
-} // End RenlaNo
+} // End ChartItDB

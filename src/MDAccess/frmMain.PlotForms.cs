@@ -129,7 +129,7 @@ namespace MDAccess
                 {
                     CF.GrpPlt.Plots.Remove(CP);
                     if (CF.GrpPlt.Plots.Count > 0)
-                        CP = (BasePlot)CF.GrpPlt.GetPlot(CF.GrpPlt.Plots.Count - 1);
+                        CP = CF.GrpPlt.GetPlot(CF.GrpPlt.Plots.Count - 1);
                 }
                 return false;
             }
@@ -881,7 +881,7 @@ namespace MDAccess
             if (CF.GrpPlt.Plots.Count > 0)
             {
                 // The last plot becomes CP. If the form has no plots, CP keeps its old value.
-                CP = (BasePlot)CF.GrpPlt.GetPlot(CF.GrpPlt.Plots.Count - 1);
+                CP = CF.GrpPlt.GetPlot(CF.GrpPlt.Plots.Count - 1);
 
                 CF.GrpPlt.bFormChanged = true;
                 CF.GrpPlt.DrawPlots();
