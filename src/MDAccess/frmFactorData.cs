@@ -440,32 +440,32 @@ namespace MDAccess
 
         public void SetupDataFactorElements(int ISetIndex, double SetDataFactor)
         {
-            bool flag = false;
-            bool flag2 = true;
+            bool bFactorsSet = false;
+            bool bClearFactors = true;
             int selectedIndex = this.cmbDim.SelectedIndex + 1;
             // Switching dimensions discards every per-element factor. The user is asked only when
             // some factor of the previous dimension differs from 1.0; declining puts the previous
             // dimension back in the list.
             if (selectedIndex != this.PS.IDataFactorDim)
             {
-                for (int num2 = 1; num2 <= this.CP.NElmt(this.PS.IDataFactorDim); num2++)
+                for (int IEle = 1; IEle <= this.CP.NElmt(this.PS.IDataFactorDim); IEle++)
                 {
-                    if (this.CP.DataFactor(num2) != 1.0)
+                    if (this.CP.DataFactor(IEle) != 1.0)
                     {
-                        flag = true;
+                        bFactorsSet = true;
                     }
                 }
-                if (flag)
+                if (bFactorsSet)
                 {
-                    flag2 = MessageBox.Show("Do you want to clear all Data Factor Settings for the previous Dimension?", "New Data Factor Dimension Selected.", MessageBoxButtons.YesNo) == DialogResult.Yes;
+                    bClearFactors = MessageBox.Show("Do you want to clear all Data Factor Settings for the previous Dimension?", "New Data Factor Dimension Selected.", MessageBoxButtons.YesNo) == DialogResult.Yes;
                 }
-                if (flag2)
+                if (bClearFactors)
                 {
                     this.PS.IDataFactorDim = selectedIndex;
                     this.CP.ResizeDataFactor();
-                    for (int num4 = 1; num4 <= this.CP.NElmt(selectedIndex); num4++)
+                    for (int IEle = 1; IEle <= this.CP.NElmt(selectedIndex); IEle++)
                     {
-                        this.CP.DataFactorSet(num4, 1.0);
+                        this.CP.DataFactorSet(IEle, 1.0);
                     }
                 }
                 else
@@ -481,9 +481,9 @@ namespace MDAccess
             }
             this.cmbEle.Items.Clear();
             this.cmbEle.BeginUpdate();
-            for (int num6 = 1; num6 <= this.CP.Nse(selectedIndex); num6++)
+            for (int ISel = 1; ISel <= this.CP.Nse(selectedIndex); ISel++)
             {
-                this.cmbEle.Items.Add(this.CP.EtitSel(num6, selectedIndex) + ": " + this.CP.DataFactor(this.CP.IseDBP(num6, selectedIndex)).ToString());
+                this.cmbEle.Items.Add(this.CP.EtitSel(ISel, selectedIndex) + ": " + this.CP.DataFactor(this.CP.IseDBP(ISel, selectedIndex)).ToString());
             }
             this.cmbEle.EndUpdate();
             // Setting the index fires cmbEle_SelectedIndexChanged, whose text is then overwritten

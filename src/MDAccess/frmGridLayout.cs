@@ -167,15 +167,15 @@ namespace MDAccess
                     // Axes are packed with no gaps: column groups go right after row groups when
                     // those are on, else straight after plot groups. Row groups on gives 2 + 1 + 1
                     // = 4; off gives 2 + 0 + 1 = 3. Convert.ToInt16 of a bool is 1 or 0.
-                    int num2 = 2 + Math.Abs(Convert.ToInt16(this.fMain.CP.PS.bRowGroupsOn)) + 1;
-                    this.fMain.CP.AxisDimAssign(num2, this.cmbColumnGroups.SelectedIndex + 1);
-                    this.fMain.CP.PS.IColumnGroupsAxis = num2;
+                    int columnGroupsAxis = 2 + Math.Abs(Convert.ToInt16(this.fMain.CP.PS.bRowGroupsOn)) + 1;
+                    this.fMain.CP.AxisDimAssign(columnGroupsAxis, this.cmbColumnGroups.SelectedIndex + 1);
+                    this.fMain.CP.PS.IColumnGroupsAxis = columnGroupsAxis;
                 }
                 // Pages takes the next axis after whichever groupings are on: neither gives 3, one
                 // gives 4, both give 5.
-                int num3 = ((2 + Math.Abs(Convert.ToInt16(this.fMain.CP.PS.bRowGroupsOn))) + Math.Abs(Convert.ToInt16(this.fMain.CP.PS.bColumnGroupsOn))) + 1;
-                this.fMain.CP.AxisDimAssign(num3, this.cmbPages.SelectedIndex + 1);
-                this.fMain.CP.PS.IPageGroupAxis = num3;
+                int pageAxis = ((2 + Math.Abs(Convert.ToInt16(this.fMain.CP.PS.bRowGroupsOn))) + Math.Abs(Convert.ToInt16(this.fMain.CP.PS.bColumnGroupsOn))) + 1;
+                this.fMain.CP.AxisDimAssign(pageAxis, this.cmbPages.SelectedIndex + 1);
+                this.fMain.CP.PS.IPageGroupAxis = pageAxis;
             }
             base.DialogResult = System.Windows.Forms.DialogResult.OK;
             base.Close();
@@ -679,10 +679,10 @@ namespace MDAccess
                 // them into the selected list in available-list order.
                 for (index = 0; index < this.fMain.CP.PS.CIS.SelColumnarFlds.Count; index++)
                 {
-                    int item2 = this.lbCGFldsAvl.FindStringExact(this.fMain.CP.PS.CIS.SelColumnarFlds[index].ToString());
-                    if (item2 >= 0)
+                    int fieldIndex = this.lbCGFldsAvl.FindStringExact(this.fMain.CP.PS.CIS.SelColumnarFlds[index].ToString());
+                    if (fieldIndex >= 0)
                     {
-                        this.lbCGFldsAvl.SetItemChecked(item2, true);
+                        this.lbCGFldsAvl.SetItemChecked(fieldIndex, true);
                     }
                 }
                 this.SOSelect();
