@@ -83,10 +83,10 @@ namespace MDAccess
                         // ------------  MDA DB File
                         case 1:     //  'Mda DB File
 
-                            // Defaults to type 1, then switches to Excel when the name ends in
-                            // .xls or .xlsx. The checks are case-sensitive, so ".XLS" stays type
-                            // 1.
-                            PM.DBI.IDatabaseType = 1;
+                            // Defaults to Access, then switches to Excel when the name ends in
+                            // .xls or .xlsx. The checks are case-sensitive, so ".XLS" stays
+                            // Access.
+                            PM.DBI.IDatabaseType = MDGenSubs.DBAccessType.Microsoft_Access;
                             if (sParan.EndsWith(".xls") || sParan.EndsWith(".xlsx"))
                             {
                                 PM.DBI.IDatabaseType = DatabaseType.Excel;

@@ -44,7 +44,7 @@ namespace MDAccess
             if (!PM.DBI.IsMDA)
                 file.WriteLine (fMain.strKW[(int)KeyWKey.IsMDA]);
 
-            if (PM.DBI.IDatabaseType == 1 || PM.DBI.IDatabaseType == 3) {
+            if (PM.DBI.IDatabaseType == MDGenSubs.DBAccessType.Microsoft_Access || PM.DBI.IDatabaseType == MDGenSubs.DBAccessType.Excel) {
                 strLocFile = PM.DBI.strDbFile;
                 strBackFileUnderCheck = MDAGSubs.AddBackSlash(fMain.Pref.DefMDA_DB_Dir);
                 if (strLocFile.StartsWith(strBackFileUnderCheck)) {
@@ -55,7 +55,7 @@ namespace MDAccess
                 }
                 file.WriteLine(fMain.strKW[(int)KeyWKey.DB] + strLocFile);
             }
-            else if (PM.DBI.IDatabaseType == 2) {
+            else if (PM.DBI.IDatabaseType == MDGenSubs.DBAccessType.SQL_Server) {
                  file.WriteLine(fMain.strKW[(int)KeyWKey.SQLServerDatabase]);
                  file.WriteLine( PM.DBI.IAuthType.ToString());
                  file.WriteLine(PM.DBI.strServer);

@@ -115,9 +115,9 @@ namespace MDAccess
 			{
 				if (tabDatabase.SelectedTab.Name == "MSAccess")
 				{
-					// Type 1 is Access and 2 is SQL Server. Set selects tab IDatabaseType - 1, so
-					// the tab order must match these values.
-					DBI.IDatabaseType = 1;
+					// Set selects tab IDatabaseType - 1, so the tab order must match the
+					// DBAccessType values: Access, then SQL Server.
+					DBI.IDatabaseType = MDGenSubs.DBAccessType.Microsoft_Access;
 					strNewMDADBName = txtMDAFile.Text;
 					// A bare name with no folder or drive goes into DefMDA_DB_Dir, e.g. "sales"
 					// becomes "C:\sales" before the extension step.
@@ -134,7 +134,7 @@ namespace MDAccess
 				}
 				else
 				{
-					DBI.IDatabaseType = 2;
+					DBI.IDatabaseType = MDGenSubs.DBAccessType.SQL_Server;
 					strNewMDADBName = cmbDatabase.Text;
 				}
 			}

@@ -84,7 +84,7 @@ namespace MDAccess
 				DBN.DbClose();
 				Cursor.Current = Cursors.Default;
 			}
-			MessageBox.Show("The new MDA Database has been written:\n\n" + (DBI.IDatabaseType == 2 ? DBI.strServer + "\\" + DBI.strDatabase : DBI.strDbFile), "MDA Database Written", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			MessageBox.Show("The new MDA Database has been written:\n\n" + (DBI.IDatabaseType == MDGenSubs.DBAccessType.SQL_Server ? DBI.strServer + "\\" + DBI.strDatabase : DBI.strDbFile), "MDA Database Written", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			return true;
 		}
 

@@ -83,8 +83,8 @@ namespace MDAccess
             {
                 MDGenSubs.clsDBAccessInfo DBI = new MDGenSubs.clsDBAccessInfo();
 
-                // A type of 1 marks the command-line file as an .mdb database.
-                DBI.IDatabaseType = 1;
+                // The command-line file is an Access (.mdb) database.
+                DBI.IDatabaseType = MDGenSubs.DBAccessType.Microsoft_Access;
                 DBI.strDbFile = CommandLineInputFile;
 
                 OpenMDAandCreatePlot(DBI, false, null);

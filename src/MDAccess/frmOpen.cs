@@ -308,7 +308,7 @@ namespace MDAccess
                 rbNewPlot.Checked = true;
             }
             // Otherwise the designer default, Access, stays checked.
-            if (fMain.Pref.DefMDADBI.IDatabaseType == 2) rbSqlServer.Checked = true;
+            if (fMain.Pref.DefMDADBI.IDatabaseType == MDGenSubs.DBAccessType.SQL_Server) rbSqlServer.Checked = true;
             Focus();
         }
 

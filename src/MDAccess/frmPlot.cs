@@ -2375,11 +2375,11 @@ namespace MDAccess
                         }
                     }
                     // For a plot that is not current, the status line names its data source.
-                    // Database type 1 is file-based; other types are shown as server and database.
+                    // An Access database is file-based; other types are shown as server and database.
                     if (bOut)
                     {
                         tit = "This is Not the Current Plot.  Clicking it will make it the Current Plot.  It reads Database: ";
-                        if (P0.PM.DBI.IDatabaseType == 1)
+                        if (P0.PM.DBI.IDatabaseType == DBAccessType.Microsoft_Access)
                             tit += P0.PM.DBI.strDbFile;
                         else
                             tit += "Server:" + P0.PM.DBI.strServer + "; Database:" + P0.PM.DBI.strDatabase;
