@@ -190,7 +190,7 @@ namespace MDAccess.Tests
             frmMain f = TestApp.OpenSample();
             f.CF.GrpPlt.ReDrawTimeLapse = 0.1;              // the program's own time lapse, on both forms
             f.Size = new Size(1300, 1000);                  // room for the plots in the cascaded forms
-            var DBI = new clsDBAccessInfo { IDatabaseType = 1, strDbFile = TestApp.SamplePath(f) };
+            var DBI = new clsDBAccessInfo { IDatabaseType = MDGenSubs.DBAccessType.Microsoft_Access, strDbFile = TestApp.SamplePath(f) };
             Assert.Empty(TestApp.Answering(() => Assert.True(f.OpenMDAandCreatePlot(DBI, true, null))));
             TestApp.Call(f, "mnuCascade_Click");
             foreach (frmPlot p in f.MdiChildren) Assert.Equal(p.ClientSize, p.GrpPlt.myBitmap.Size);
@@ -202,7 +202,7 @@ namespace MDAccess.Tests
         public void WindowsCascadeAndTile()
         {
             frmMain f = TestApp.OpenSample();
-            var DBI = new clsDBAccessInfo { IDatabaseType = 1, strDbFile = TestApp.SamplePath(f) };
+            var DBI = new clsDBAccessInfo { IDatabaseType = MDGenSubs.DBAccessType.Microsoft_Access, strDbFile = TestApp.SamplePath(f) };
             Assert.Empty(TestApp.Answering(() => Assert.True(f.OpenMDAandCreatePlot(DBI, true, null))));
             Form[] w = f.MdiChildren;
             foreach (frmPlot p in w) p.GrpPlt.ReDrawTimeLapse = 0;

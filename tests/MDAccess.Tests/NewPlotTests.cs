@@ -60,7 +60,7 @@ namespace MDAccess.Tests
             TestApp.Answering(() => TestApp.Call(f, "mnuPref_Click"), Form<Preferences>(p => { TestApp.Click(p, "btnCancel"); shown = new[] {
                 TestApp.Get<TextBox>(p, "txtDefSF").Text, TestApp.Get<ComboBox>(p, "cmbPalette").Text, TestApp.Get<TextBox>(p, "txtMdbFile").Text }; }));
             Assert.Equal(new[] { sf, "Autumn", mdb }, shown);
-            var DBI = new MDGenSubs.clsDBAccessInfo { IDatabaseType = 1, strDbFile = TestApp.SamplePath(f) };
+            var DBI = new MDGenSubs.clsDBAccessInfo { IDatabaseType = MDGenSubs.DBAccessType.Microsoft_Access, strDbFile = TestApp.SamplePath(f) };
             TestApp.Answering(() => f.OpenMDAandCreatePlot(DBI, true, null), TestApp.MessageOK);
             Assert.Equal(4, f.CP.PS.IPalette);
             TestApp.Close(f);

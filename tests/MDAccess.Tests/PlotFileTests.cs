@@ -58,7 +58,7 @@ namespace MDAccess.Tests
             frmMain f = TestApp.NewMain();
             string mdb = Path.Combine(f.Pref.DefMDA_DB_Dir, "Jets=7yr.mdb");
             File.Copy(TestApp.SamplePath(f), mdb);
-            var DBI = new MDGenSubs.clsDBAccessInfo { IDatabaseType = 1, strDbFile = mdb };
+            var DBI = new MDGenSubs.clsDBAccessInfo { IDatabaseType = MDGenSubs.DBAccessType.Microsoft_Access, strDbFile = mdb };
             Assert.Empty(TestApp.Answering(() => Assert.True(f.OpenMDAandCreatePlot(DBI, true, null)), TestApp.MessageOK));
             string def = Path.Combine(f.Pref.DefSFDir, "eq.Def");
             f.CP.SavePlotDef(def, false);

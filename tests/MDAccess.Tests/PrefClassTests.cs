@@ -23,9 +23,9 @@ namespace MDAccess.Tests
                 p.DefTmpDir = dir + "\\Tmp"; p.DefEtdDir = dir + "\\Etd"; p.DefDataSourceDir = dir + "\\Src";
                 p.DefPicturesDir = dir + "\\Pics";
                 p.DefMDASqlServerServer = "srv1"; p.DefMDASqlServerDatabase = "mdadb";
-                p.DefMDAAccessDatabase = dir + "\\Db\\Sales=2020.mdb"; p.DefMDADBI.IDatabaseType = 2;
+                p.DefMDAAccessDatabase = dir + "\\Db\\Sales=2020.mdb"; p.DefMDADBI.IDatabaseType = MDGenSubs.DBAccessType.SQL_Server;
                 p.IPalette = 3; p.bSetNoFit = true; p.bUseDefSqlDataSource = true;
-                p.DefSDSDBI.IDatabaseType = 2; p.DefSDSDBI.strServer = "srv2"; p.DefSDSDBI.strDatabase = "Orders";
+                p.DefSDSDBI.IDatabaseType = MDGenSubs.DBAccessType.SQL_Server; p.DefSDSDBI.strServer = "srv2"; p.DefSDSDBI.strDatabase = "Orders";
                 p.DefSDSDBI.strUsername = "ann"; p.DefSDSDBI.strPassword = "pw=1"; p.DefSDSDBI.IAuthType = 2;
                 p.DefSDSDBI.strDefQuery = "Select * from [Order Lines]"; p.DefSDSDBI.strDbFile = dir + "\\a.mdb";
                 p.DefSDSDBI.strExcelFile = dir + "\\b.xls";
@@ -40,7 +40,7 @@ namespace MDAccess.Tests
                     new[] { q.DefSFDir, q.DefMDA_DB_Dir, q.DefExDir, q.DefTmpDir, q.DefEtdDir, q.DefDataSourceDir, q.DefPicturesDir });
                 Assert.Equal(3, q.IPalette);
                 Assert.True(q.bSetNoFit);
-                Assert.Equal(new object[] { "srv1", "mdadb", p.DefMDAAccessDatabase, 2 },
+                Assert.Equal(new object[] { "srv1", "mdadb", p.DefMDAAccessDatabase, MDGenSubs.DBAccessType.SQL_Server },
                     new object[] { q.DefMDADBI.strServer, q.DefMDADBI.strDatabase, q.DefMDADBI.strDbFile, q.DefMDADBI.IDatabaseType });
                 Assert.Equal(p.DefMDAAccessDatabase, q.DefMDAAccessDatabase);       // what Preferences shows and saves again
                 Assert.True(q.bUseDefSqlDataSource);
