@@ -1739,13 +1739,15 @@ namespace MDAccess
                 DG.Width = PS.InternalMarginBox.IWid;
 
                 // Cross-tab tables are rebuilt from scratch, so the previous table's columns are
-                // cleared and a new table is started.
+                // cleared (unless it is the database's own table, bound in non-cross-tab mode)
+                // and a new table is started.
                 if (fMain.CP.PS.bGridCrossTab)
                 {
-                    for (int CDM = DT.Columns.Count - 1; CDM >= 0 && (MD.DBG == null || DT != MD.DBG.DT); CDM--)
-                    {
-                        DT.Columns.RemoveAt(CDM);
-                    }
+                    if (MD.DBG == null || DT != MD.DBG.DT)
+                        for (int CDM = DT.Columns.Count - 1; CDM >= 0; CDM--)
+                        {
+                            DT.Columns.RemoveAt(CDM);
+                        }
                     DT = new DataTable();
                 }
 
