@@ -16,13 +16,19 @@ namespace MDAccess.Tests
             return true;
         }
 
-        /// <summary>The sample's plot and a second one added through Plots, Add a Plot (elements dialog cancelled).</summary>
+        /// <summary>Adds a plot of the sample through Plots, Add a Plot (elements dialog cancelled); the forms seen.</summary>
+        static System.Collections.Generic.List<string> AddPlot(frmMain f)
+        {
+            return TestApp.Answering(() => TestApp.Call(f, "mnuAddPlot_Click"), m => Press(m, typeof(frmOpen), "bOK"),
+                TestApp.FileAnswer(TestApp.SamplePath(f)), m => Press(m, typeof(PlotType), "btnOK"));
+        }
+
+        /// <summary>The sample's plot and a second one added through Plots, Add a Plot.</summary>
         static frmMain TwoPlots()
         {
             frmMain f = TestApp.OpenSample();
             f.Size = new Size(1300, 1000);          // room for two plots, one above the other
-            var seen = TestApp.Answering(() => TestApp.Call(f, "mnuAddPlot_Click"), m => Press(m, typeof(frmOpen), "bOK"),
-                TestApp.FileAnswer(TestApp.SamplePath(f)), m => Press(m, typeof(PlotType), "btnOK"));
+            var seen = AddPlot(f);
             Assert.Equal(new[] { "Add a New Plot Definition", "Select the MDA Access Database.", "Select the Plot Type to Display", "Select Elements" }, seen);
             Assert.Equal(2, f.CF.GrpPlt.Plots.Count);
             return f;
@@ -70,8 +76,7 @@ namespace MDAccess.Tests
         public void PlotFormOpensWithTheOtherPlotsWhenOnePlotsDefinitionIsMissing()
         {
             frmMain f = TwoPlots();
-            TestApp.Answering(() => TestApp.Call(f, "mnuAddPlot_Click"), m => Press(m, typeof(frmOpen), "bOK"),
-                TestApp.FileAnswer(TestApp.SamplePath(f)), m => Press(m, typeof(PlotType), "btnOK"));
+            AddPlot(f);
             f.CP.PS.LocBox.PerOffLeft = 0.1;                // the third plot's place
             Assert.Empty(TestApp.Answering(() => TestApp.Call(f, "mnuFormSave_Click"), TestApp.FileAnswer("three.pff")).FindAll(s => s.Contains(":")));
             File.Delete(Path.Combine(f.Pref.DefSFDir, "three.Def1"));
