@@ -681,8 +681,8 @@ namespace MDAccess
 
         /// <summary>
         /// Adds one filter. "all" adds nothing, and "null" becomes "is null". In multi-select, null
-        /// picks are ORed in front of the IN list, so the result reads like "f is null or f in
-        /// (...)".
+        /// picks are ORed in front of the IN list inside parentheses, so the result reads like
+        /// "(f is null or f in (...))", or "(f is null)" when null is the only pick.
         /// </summary>
         public void AddCmbConstraint(string Cur, string fldName, int IFldIdx)
         {
@@ -716,7 +716,7 @@ namespace MDAccess
                             inStr = inStr + GetConstraintValue(fldName, MDSFlds[I].ToString()) + ", ";
                         SelTitle = SelTitle + MDSFlds[I] + ", ";
                     }
-                    Str = Str + inStr.Substring(0, inStr.Length - 2) + ") ";
+                    Str = "(" + (inStr.EndsWith("(") ? Str.Substring(0, Str.Length - 4) : Str + inStr.Substring(0, inStr.Length - 2) + ")") + ") ";
                     SelTitle = SelTitle.Substring(0, SelTitle.Length - 2) + "\n";
                     NSelTitle = NSelTitle + 1;
                 }
@@ -845,6 +845,7 @@ namespace MDAccess
                 if (MDSFlds.Count > 0)
                 {
                     Str = OtherCmbFieldName + " in (";
+                    Whr = Whr + "(";
                     for (I = 0; I <= MDSFlds.Count - 1; I++)
                     {
                         if (MDSFlds[I].ToString() == "null")
@@ -852,9 +853,10 @@ namespace MDAccess
                         else
                             Str = Str + GetConstraintValue(OtherCmbFieldName, MDSFlds[I].ToString()) + ", ";
                     }
-                    // This " and " suffix lets GetFldValues cut the last four characters when it
-                    // builds the clause.
-                    Whr = Whr + Str.Substring(0, Str.Length - 2) + ") and ";
+                    // The null picks and the IN list share parentheses, as in AddCmbConstraint. This
+                    // " and " suffix lets GetFldValues cut the last four characters when it builds
+                    // the clause.
+                    Whr = Str.EndsWith("(") ? Whr.Substring(0, Whr.Length - 4) + ") and " : Whr + Str.Substring(0, Str.Length - 2) + ")) and ";
                 }
             }
             else if (OtherCmbFieldValue != "All")

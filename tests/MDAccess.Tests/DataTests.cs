@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DbStandIn;
 using MDA;
@@ -290,7 +291,7 @@ namespace MDAccess.Tests
         }
 
         /// <summary>File|New: a new plot form from the data source's table or view (frmOpen's "Sql Table or View").</summary>
-        List<string> NewPlotFromTable(frmMain f, clsDBAccessInfo DBI, string table)
+        List<string> NewPlotFromTable(frmMain f, clsDBAccessInfo DBI, string table, Action<frmSelectData> select = null)
         {
             return TestApp.Answering(() => TestApp.Call(f, "mnuNew_Click"),
                 On<frmOpen>(m => { C<RadioButton>(m, "rbNewPlot").Checked = true; C<RadioButton>(m, "rbChartItSS").Checked = true; TestApp.Click(m, "bOK"); }),
@@ -305,7 +306,7 @@ namespace MDAccess.Tests
                     if (table != null) C<ComboBox>(m, "cmbTableOrQuery").Text = table;
                     TestApp.Click(m, "btnOk");
                 }),
-                On<frmSelectData>(m => TestApp.Click(m, "btnOk")),
+                On<frmSelectData>(m => { if (select != null) select(m); TestApp.Click(m, "btnOk"); }),
                 On<PlotType>(m => m.DialogResult = DialogResult.OK), TestApp.MessageOK);
         }
 
@@ -324,6 +325,36 @@ namespace MDAccess.Tests
             Assert.Equal(new[] { "Bolts", "Nuts", "East", "West" }, new[] { MD.Etit(1, 1), MD.Etit(2, 1), MD.Etit(1, 2), MD.Etit(2, 2) });
             Assert.Equal(new double[] { 3, 4, 3 }, new[] { Val(MD, 1, 1), Val(MD, 2, 1), Val(MD, 2, 2) });
             Assert.False(f.bDrawPlotErr);
+            TestApp.Close(f);
+        }
+
+        [Theory]
+        [InlineData("null,West", "3,6")]
+        [InlineData("null", "6")]
+        public void MultiSelectWithNullKeepsTheOtherFilters(string picks, string qtys)
+        {
+            frmMain f = TestApp.NewMain();
+            var DBI = Source(new clsDBAccessInfo { strDbFile = Path.Combine(dir, "Sales.mdb") });
+            using (var cn = DbEngine.Open(DBI, false))
+                DbEngine.Command(cn, "insert into [Sales] values (null,'Bolts',5), (null,'Nuts',6), ('West','Bolts',7)").ExecuteNonQuery();
+            string listed = null;
+            var seen = NewPlotFromTable(f, DBI, null, m =>
+            {
+                ComboBox[] sel = C<ComboBox[]>(m, "cmbSel");               // Product, Qty, Region
+                TestApp.Call(m, "cmbSel_Enter", sel[2], EventArgs.Empty);
+                C<CheckBox>(m, "chkMultiSelect").Checked = true;
+                CheckedListBox clb = C<CheckedListBox>(m, "clbMultiSelect");
+                foreach (string s in picks.Split(',')) clb.SetItemChecked(clb.Items.IndexOf(s), true);
+                TestApp.Call(m, "LoadSelValues", 0);
+                sel[0].SelectedItem = "Nuts";
+                TestApp.Call(m, "LoadSelValues", 1);                     // the Qty values left to pick
+                listed = string.Join(",", sel[1].Items.Cast<object>().Skip(1));
+            });
+            Assert.Equal(new[] { "Creating a New Plot Form...", "Data Source - Table or Query", "Select Data", "Select the Plot Type to Display" }, seen);
+            Assert.Equal(qtys, listed);
+            clsMDA MD = f.CP.MD;                                            // only Nuts, from the picked regions
+            Assert.Equal(new[] { "Nuts" }, Enumerable.Range(1, MD.Nse(1)).Select(i => MD.Etit(i, 1)));
+            Assert.Equal(picks, string.Join(",", Enumerable.Range(1, MD.Nse(2)).Select(i => MD.Etit(i, 2))));
             TestApp.Close(f);
         }
 
