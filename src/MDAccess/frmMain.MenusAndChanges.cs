@@ -534,7 +534,7 @@ namespace MDAccess
                     // Plot items are removed from the highest index down, so disposing one does
                     // not shift the indexes of those still to be removed. The loop reuses iNDim as
                     // the counter, so iNDim no longer holds the dimension count after this point.
-                    for (iNDim = CF.GrpPlt.Plots.Count - 1; iNDim >= 0; iNDim += -1)
+                    for (iNDim = tsmiPlots.DropDownItems.Count - NumBasePlotMenuItems - 1; iNDim >= 0; iNDim += -1)
                         tsmiPlots.DropDownItems[NumBasePlotMenuItems + iNDim].Dispose();
                 }
                 for (iNDim = 0; iNDim < CF.GrpPlt.Plots.Count; iNDim++)
