@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 
 using System.Windows.Forms;
 
@@ -262,7 +264,8 @@ public class PrefClass
 		Sw.WriteLine(DefSDSDBI.strServer);
 		Sw.WriteLine(DefSDSDBI.strDatabase);
 		Sw.WriteLine(DefSDSDBI.strUsername);
-		Sw.WriteLine(DefSDSDBI.strPassword);
+		// The password is kept encrypted for the current Windows user (DPAPI), not as plain text.
+		Sw.WriteLine(Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(DefSDSDBI.strPassword), null, DataProtectionScope.CurrentUser)));
 		Sw.WriteLine(DefSDSDBI.IAuthType.ToString());
 		Sw.WriteLine(DefSDSDBI.strDefQuery);
 		Sw.WriteLine(DefSDSDBI.strExcelFile);
@@ -306,6 +309,14 @@ public class PrefClass
 
 		SRLine = SR.ReadLine();
 		DefSDSDBI.strPassword = SRLine;
+		// A file written before the password was encrypted holds it as plain text, which stays.
+		try
+		{
+			DefSDSDBI.strPassword = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(SRLine), null, DataProtectionScope.CurrentUser));
+		}
+		catch
+		{
+		}
 
 		SRLine = SR.ReadLine();
 		try

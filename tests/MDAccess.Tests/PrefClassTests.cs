@@ -30,6 +30,7 @@ namespace MDAccess.Tests
                 p.DefSDSDBI.strDefQuery = "Select * from [Order Lines]"; p.DefSDSDBI.strDbFile = dir + "\\a.mdb";
                 p.DefSDSDBI.strExcelFile = dir + "\\b.xls";
                 p.Write();
+                Assert.DoesNotContain("pw=1", File.ReadAllText(p.PreferencesFile));
 
                 PrefClass q = new PrefClass();
                 q.PreferencesFile = p.PreferencesFile;
