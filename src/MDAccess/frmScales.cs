@@ -116,6 +116,25 @@ namespace MDAccess
         private void btnOK_Click(object sender, EventArgs e)
         {
             int NScale2Le = 0;
+
+            // The user set scales are checked from the dialog's boxes, and the Biscale questions
+            // asked, before anything is stored, so PS keeps its settings when the dialog stays open
+            // and is then cancelled.
+            if (chkUserSetScale.Checked)
+            {
+                if (!ChkScale(MDAGSubs.ValDbl(txtLowValue.Text), MDAGSubs.ValDbl(txtHiValue.Text), (int)nudNumerOfTickMarks.Value, "Scale 1"))
+                {
+                    return;
+                }
+            }
+
+            if (chkUserSetScale2.Checked)
+            {
+                if (!ChkScale(MDAGSubs.ValDbl(txtLowValue2.Text), MDAGSubs.ValDbl(txtHiValue2.Text), (int)nudNumerOfTickMarks2.Value, "Scale 2"))
+                {
+                    return;
+                }
+            }
          
             if (rbSingleScale.Checked)
             {
@@ -127,6 +146,26 @@ namespace MDAccess
             }
             else
             {
+                NScale2Le = clbScale2Elements.CheckedItems.Count;
+
+                if (NScale2Le == 0)
+                {
+                    if (MessageBox.Show("Scale type is Biscale, but no Elements are assocaited with the 2nd Scale.\n\nDo you want to select some Biscale Elements?", "No Biscale Elements selected.", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
+                    {
+                        // The dialog stays open with the scale settings unchanged.
+                        return;
+                    }
+                }
+
+                // Every element is on Scale 2, which leaves Scale 1 with none.
+                if (NScale2Le == PS.MD.Nse(IScale2Dim))
+                {
+                    if (MessageBox.Show("Scale type is Biscale, but no Elements are assocaited with the 1st Scale.\n\nDo you want associate some Elements with the 1st scale?", "No Biscale, 1st scale Elements selected.", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
+                    {
+                        return;
+                    }
+                }
+
                 PS.IScale = 3;
 
                 // All flags are cleared, including those of the dimension not shown, before the
@@ -141,26 +180,6 @@ namespace MDAccess
                     {
                         ITmp = CP.IseDBP(se, IScale2Dim);
                         PS.ISeF_ScaleTwo.Set(ITmp, true);
-                        NScale2Le++;
-                    }
-                }
-
-                if (NScale2Le == 0)
-                {
-                    if (MessageBox.Show("Scale type is Biscale, but no Elements are assocaited with the 2nd Scale.\n\nDo you want to select some Biscale Elements?", "No Biscale Elements selected.", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
-                    {
-                        // The dialog stays open, but ISeF_ScaleTwo has already been rewritten from
-                        // the list.
-                        return;
-                    }
-                }
-
-                // Every element is on Scale 2, which leaves Scale 1 with none.
-                if (NScale2Le == PS.MD.Nse(IScale2Dim))
-                {
-                    if (MessageBox.Show("Scale type is Biscale, but no Elements are assocaited with the 1st Scale.\n\nDo you want associate some Elements with the 1st scale?", "No Biscale, 1st scale Elements selected.", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
-                    {
-                        return;
                     }
                 }
                 
@@ -182,7 +201,6 @@ namespace MDAccess
             PS.bMarkScale2PlotGroups =chkMarkScale2PGs.Checked ;
 
             PS.IUserSetScale1 = chkUserSetScale.Checked ? 1 : 0;
-            // The values are stored in PS before ChkScale checks them.
             PS.UserSetLowValue1 = MDAGSubs.ValDbl(txtLowValue.Text);
             PS.UserSetHiValue1 = MDAGSubs.ValDbl(txtHiValue.Text);
             PS.IUserSetNTicks1 = (int)nudNumerOfTickMarks.Value;
@@ -191,22 +209,6 @@ namespace MDAccess
             PS.UserSetLowValue2 = MDAGSubs.ValDbl(txtLowValue2.Text);
             PS.UserSetHiValue2 = MDAGSubs.ValDbl(txtHiValue2.Text);
             PS.IUserSetNTicks2 = (int)nudNumerOfTickMarks2.Value;
-
-            if (PS.IUserSetScale1 == 1)
-            {
-                if (!ChkScale(PS.UserSetLowValue1, PS.UserSetHiValue1, PS.IUserSetNTicks1, "Scale 1"))
-                {
-                    return;
-                }
-            }
-
-            if (PS.IUserSetScale2 == 1)
-            {
-                if (!ChkScale(PS.UserSetLowValue2, PS.UserSetHiValue2, PS.IUserSetNTicks2, "Scale 2"))
-                {
-                    return;
-                }
-            }
 
             if (ChkRequiredValues())
             {

@@ -87,7 +87,29 @@ namespace MDAccess.Tests
                 }), TestApp.MessageOK);
                 Assert.Equal(s[2] == "4", bClosed);                 // only -10..20 in 4 ticks has a 0 tick
                 Assert.Equal(bClosed ? 1 : 2, seen.Count);
+                Assert.Equal(bClosed ? 1 : 0, f.CP.PS.IUserSetScale1);  // a refused scale, cancelled, is not kept
             }
+            TestApp.Close(f);
+        }
+
+        [Fact]
+        public void BiscaleLeftOpenToPickElementsThenCancelledKeepsTheScale()
+        {
+            frmMain f = TestApp.OpenSample();
+            PlotSettings PS = f.CP.PS;
+            int IScale = PS.IScale;
+            var ScaleTwo = (System.Collections.BitArray)PS.ISeF_ScaleTwo.Clone();
+            var seen = TestApp.Answering(() => TestApp.Call(f, "mnuScales_Click"), Form<frmScales>(d =>
+            {
+                C<RadioButton>(d, "rbSplitScale").Checked = true;
+                CheckedListBox clb = C<CheckedListBox>(d, "clbScale2Elements");
+                for (int i = 0; i < clb.Items.Count; i++) clb.SetItemChecked(i, false);
+                TestApp.Click(d, "btnOK");                          // "select some Biscale Elements?" Yes
+                d.DialogResult = DialogResult.Cancel;
+            }), m => { if (!m.Text.StartsWith("No Biscale Elements")) return false; m.DialogResult = DialogResult.Yes; return true; });
+            Assert.Equal(2, seen.Count);
+            Assert.Equal(IScale, PS.IScale);
+            Assert.Equal(ScaleTwo, PS.ISeF_ScaleTwo);
             TestApp.Close(f);
         }
 
