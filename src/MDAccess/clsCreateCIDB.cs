@@ -582,10 +582,8 @@ namespace MDAccess
                     {
                         bContinueLoop = false;
                         iCntRenames = iCntRenames + 1;
-                        CIDBSeq = "ID_Select" + I.ToString();
-                        // The loop stops before the last column, so a name match in that column is
-                        // never seen.
-                        for (I = 0; I < DTET.Columns.Count - 1; I++)
+                        CIDBSeq = "ID_Select" + iCntRenames.ToString();
+                        for (I = 0; I < DTET.Columns.Count; I++)
                         {
                             if (CompareColumnNames(CIDBSeq.ToLower(), DTET.Columns[I].ColumnName.ToLower()))
                             {
